@@ -1,0 +1,67 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class GameManagerJump : GameManagerAll {
+
+	//HighScore
+	private float curHighScore;
+
+	public override void Start ()
+	{
+		GameManagerAll.instance = this;
+		// Total coins equals the number of blocks in both lists, one coin per block.
+		totalCoin = blockList.Count + blockList1.Count;
+		UpdateCoinUI ();
+		UpdateTimeWraithUI ();
+		//Get Current Graphic Settings
+		quanlitySlider.value = QualitySettings.GetQualityLevel ();
+
+		//Load HighScore
+		curHighScore = PlayerPrefs.GetFloat ("best_score_jump");
+	}
+
+
+	public override void CheckHighScorePass()
+	{
+		//Check HighScore Pass
+		if (curCoin == curHighScore)
+		{
+			ShowNewHighScoreFloat ();
+		}
+	}
+
+	//Items
+	public override void CreateItem(BlocksAll B)
+	{
+		// Blocks without a spawn point get no item; Item must be non-empty or Random.Range returns
+		// 0 and indexing fails.
+		if (B.spawnItem != null) {
+			int i = Random.Range (0, Item.Length);
+			GameObject I = Instantiate (Item [i], B.spawnItem.transform.position, Quaternion.identity)as GameObject;
+			I.transform.parent = B.spawnItem.transform;
+		}
+	}
+
+	//CheckPoint Sound
+	public override void PlayCheckPointSound ()
+	{
+	}
+
+	//Pick Heart Sound
+	public override void PlayePickupHeartSound ()
+	{
+		// Pickup sounds share the music source, so they replace whatever clip was playing.
+		gameMusic.clip = heartpickupSound;
+		gameMusic.Play ();
+	}
+
+	//Clock Sound
+	public override void PlayeHourGlassPickupSound()
+	{
+		gameMusic.clip = hourGlassPickupSound;
+		gameMusic.Play ();
+	}
+
+
+}

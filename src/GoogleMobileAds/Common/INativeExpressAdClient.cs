@@ -1,0 +1,35 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Same lifetime as a banner: create by preset position or explicit x and y, then load, show or
+    /// hide, and finally destroy.
+    /// </summary>
+    public interface INativeExpressAdClient
+    {
+        event EventHandler<EventArgs> OnAdLoaded;
+
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
+        event EventHandler<EventArgs> OnAdOpening;
+
+        event EventHandler<EventArgs> OnAdClosed;
+
+        event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        void CreateNativeExpressAdView(string adUnitId, AdSize adSize,
+                                       AdPosition position);
+
+        void CreateNativeExpressAdView(string adUnitId, AdSize adSize, int x, int y);
+
+        void LoadAd(AdRequest request);
+
+        void ShowNativeExpressAdView();
+
+        void HideNativeExpressAdView();
+
+        void DestroyNativeExpressAdView();
+    }
+}
