@@ -78,7 +78,7 @@ public class GameManagerRunner : MonoBehaviour {
     {
         GameObject curReachPoint = GameObject.FindGameObjectWithTag("Player");
         tapToBeginTab.gameObject.SetActive(false);
-        curReachPoint.gameObject.GetComponent<ThirdPersonUserControlRunner>().isbegin = true;
+        curReachPoint.gameObject.GetComponent<ThirdPersonUserControlSpeed>().isbegin = true;
 
     }
 
@@ -86,7 +86,7 @@ public class GameManagerRunner : MonoBehaviour {
     {
         GameObject curReachPoint = GameObject.FindGameObjectWithTag("Player");
         tapToBeginTab.gameObject.SetActive(true);
-        curReachPoint.gameObject.GetComponent<ThirdPersonUserControlRunner>().isbegin = false;
+        curReachPoint.gameObject.GetComponent<ThirdPersonUserControlSpeed>().isbegin = false;
     }
     public void ToggleText(bool b)
     {

@@ -46,7 +46,7 @@ public class MovementInputRunner : MonoBehaviour {
             // to where the drag started.
             pivotB.transform.position = new Vector3(pivotB.transform.position.x, startPivotPos.y, pivotB.transform.position.z);
 
-            if (player.gameObject.GetComponent<ThirdPersonUserControlRunner>().isbegin == false)
+            if (player.gameObject.GetComponent<ThirdPersonUserControlSpeed>().isbegin == false)
             {
                 GameManagerRunner.instance.ToggleOffTaptoBegin();
             }
@@ -76,12 +76,12 @@ public class MovementInputRunner : MonoBehaviour {
             // marker slides.
             if (pivotPointUI.transform.position.y > pivotBUp.transform.position.y)
             {
-                player.gameObject.GetComponent<ThirdPersonUserControlRunner>().m_Jump = true;
-                player.gameObject.GetComponent<ThirdPersonUserControlRunner>().m_Slide = false;
+                player.gameObject.GetComponent<ThirdPersonUserControlSpeed>().m_Jump = true;
+                player.gameObject.GetComponent<ThirdPersonUserControlSpeed>().m_Slide = false;
             }
             if (pivotPointUI.transform.position.y < pivotBDown.transform.position.y)
             {
-                player.gameObject.GetComponent<ThirdPersonUserControlRunner>().m_Slide = true;
+                player.gameObject.GetComponent<ThirdPersonUserControlSpeed>().m_Slide = true;
             }
         }
     }

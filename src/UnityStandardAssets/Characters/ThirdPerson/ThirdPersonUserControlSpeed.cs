@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace UnityStandardAssets.Characters.ThirdPerson
 {
-	[RequireComponent(typeof (ThirdPersonCharacterSpeed))]
+	[RequireComponent(typeof (ThirdPersonCharacterZigzag))]
 	public class ThirdPersonUserControlSpeed : ThirdPersonUserControlAll
 	{
 		[HideInInspector]
@@ -12,12 +12,12 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 		[HideInInspector]
 		public bool m_Slide;
 
-		private ThirdPersonCharacterSpeed m_CharacterSpeed;			
+		private ThirdPersonCharacterZigzag m_CharacterSpeed;			
 
 
 		public override void Start ()
 		{
-			m_CharacterSpeed = GetComponent<ThirdPersonCharacterSpeed> ();
+			m_CharacterSpeed = GetComponent<ThirdPersonCharacterZigzag> ();
 		}
 	
 		public void Action(){
