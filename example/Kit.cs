@@ -92,7 +92,7 @@ public static class Kit
 
     /// <summary>
     /// Main Camera with motion blur, the Canvas, the colour manager with its colours, materials and
-    /// skyboxes, the scarf shop's lock manager and the mode's ads manager.
+    /// skyboxes, the scarf shop's lock manager and the mode's ads manager (the menu has none).
     /// </summary>
     public static void Common(Type adsManager, float cameraZ = -10)
     {
@@ -118,7 +118,10 @@ public static class Kit
         locks.totalCoinText = Ui<Text>("totalCoinText");
         locks.unlockButton = Ui<Button>("unlockButton", active: false);
 
-        Obj(adsManager.Name).AddComponent(adsManager);
+        if (adsManager != null)
+        {
+            Obj(adsManager.Name).AddComponent(adsManager);
+        }
     }
 
     static Material Sky(string name, float shade)

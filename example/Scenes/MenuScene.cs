@@ -1,9 +1,14 @@
 /// <summary>
-/// The Menu scene, built as its scene file would hold it.
+/// The menu: each mode's best and progress, the mode buttons, scarf colour browsing with its lock,
+/// and the share and rate buttons.
 /// </summary>
 public static class MenuScene
 {
     public static void Build()
     {
+        Kit.Common(null);
+        Kit.Fill(Kit.Obj<ModeMenu>("ModeMenu"));
+        Kit.Obj<MenuScenceUI>("MenuScenceUI");
+        Kit.Obj<RateButton>("RateButton");
     }
 }
