@@ -19,12 +19,25 @@ public class MenuTests
     }
 
     [Fact]
-    public void LoadGameStartsTheModeAtNormalSpeed()
+    public void LoadGameHomeAndRestartChangeSceneAtNormalSpeedWithColoursReset()
     {
         Play.Load("Menu");
         Time.timeScale = 0;
         Play.Do("click MenuScenceUI LoadGame Classic");
         Assert.Equal("Classic", SceneManager.GetActiveScene().name);
+        Assert.Equal(1f, Time.timeScale);
+
+        Play.Do("touch Coin", "wait 0.2");
+        Assert.NotEqual(Color.white, Kit.Mat("Ground").color);
+        Time.timeScale = 0;
+        Play.Do("click ScoreManager ReStart");
+        Assert.Equal("0/6", Play.Text("coinTextUI"));
+        Assert.Equal(Color.white, Kit.Mat("Ground").color);
+        Assert.Equal(Kit.Mat("Sky1").GetColor("_Color1"), Kit.Mat("Skybox").GetColor("_Color1"));
+
+        Time.timeScale = 0;
+        Play.Do("click ScoreManager HomeBut Menu");
+        Assert.Equal("Menu", SceneManager.GetActiveScene().name);
         Assert.Equal(1f, Time.timeScale);
     }
 
