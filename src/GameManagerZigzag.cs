@@ -322,7 +322,7 @@ public class GameManagerZigzag : GameManagerAll
 
 	public override void UnPause()
 	{
-		pausePanel.gameObject.SetActive(false);
+		base.UnPause();
 		// Resumes at the run's current speed, not at normal time.
 		Time.timeScale = curSpeed;
 	}

@@ -1,9 +1,116 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.Characters.ThirdPerson;
+
 /// <summary>
-/// The Speed scene, built as its scene file would hold it.
+/// The Speed scene, built as its scene file would hold it: GameManagerAll itself draws four
+/// BlocksAll sections (two in each list), each with one coin and one hazard, after the default
+/// block the player starts on.
 /// </summary>
 public static class SpeedScene
 {
     public static void Build()
     {
+        Kit.Common(typeof(AdsManagerAll));
+
+        ScoreManagerSpeed score = Kit.Obj<ScoreManagerSpeed>("ScoreManagerSpeed");
+        score.ScorePanel = Kit.Ui<Image>("ScorePanel", active: false);
+        Transform panel = score.ScorePanel.transform;
+        score.curScoreText = Kit.Obj<Text>("curScoreText", panel);
+        score.curDeathsText = Kit.Obj<Text>("curDeathsText", panel);
+        score.bestScoreText = Kit.Obj<Text>("bestScoreText", panel);
+        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", panel);
+
+        GameManagerAll game = Kit.Obj<GameManagerAll>("GameManagerAll");
+        game.blockList = new List<BlocksAll> { Section("Blocks1", 1), Section("Blocks2", 2) };
+        game.blockList1 = new List<BlocksAll> { Section("Blocks3", 3), Section("Blocks4", 4) };
+        game.Item = new[] { Heart(), HourGlass() };
+        game.NewHighScore = Notice();
+        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
+        game.timeWraithIcon.gameObject.AddComponent<Button>();
+        Kit.Fill(game);
+        Kit.Ui<Slider>("volumeSlider").value = 1;
+
+        PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
+        players.PlayerPrefab = Kit.Prefab(Player(null));
+        players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
+        players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
+        Kit.Fill(players);
+        Player(players.transform);
+
+        BlocksAll start = Kit.Trigger("Blocks", null).AddComponent<BlocksAll>();
+        start.isDefautBlocks = true;
+        Kit.Ground("Ground", start.transform, 0, 0, 0);
+        start.spawnPoint = Kit.Obj("spawnPoint", start.transform);
+        start.spawnMap = Kit.Obj("spawnMap", start.transform, 0, 0, 10);
+        start.spawnItem = Kit.Obj("spawnItem", start.transform, 0, 1, 3);
+        Object.Instantiate(game.Item[0], new Vector3(0, 1, 2), Quaternion.identity).name = "Heart";
+        Object.Instantiate(game.Item[1], new Vector3(0, 1, 4), Quaternion.identity).name = "HourGlass";
+
+        Kit.Obj<MenuScenceUI>("MenuScenceUI");
+    }
+
+    /// <summary>
+    /// The player as the scene and PlayerPrefab hold it: the Speed user control on the Zigzag
+    /// character, standing on the default block.
+    /// </summary>
+    static GameObject Player(Transform parent)
+    {
+        GameObject p = Kit.Obj("Player", parent);
+        p.tag = "Player";
+        CapsuleCollider capsule = p.AddComponent<CapsuleCollider>();
+        capsule.height = 1.6f;
+        capsule.center = new Vector3(0, 0.8f, 0);
+        p.AddComponent<Rigidbody>();
+        p.AddComponent<Animator>();
+        p.AddComponent<AudioSource>();
+        p.AddComponent<ThirdPersonUserControlSpeed>();
+        Kit.Fill(p.GetComponent<ThirdPersonCharacterZigzag>());
+        return p;
+    }
+
+    /// <summary>
+    /// A section prefab: its trigger, ground, respawn point, where the next one goes, the item
+    /// spawn point, a coin in its text trigger, and a hazard made last.
+    /// </summary>
+    static BlocksAll Section(string name, int id)
+    {
+        BlocksAll b = Kit.Trigger(name, null).AddComponent<BlocksAll>();
+        b.ID = id;
+        Kit.Ground("Ground", b.transform, 0, 0, 0);
+        b.spawnPoint = Kit.Obj("spawnPoint", b.transform);
+        b.spawnMap = Kit.Obj("spawnMap", b.transform, 0, 0, 10);
+        b.spawnItem = Kit.Obj("spawnItem", b.transform, 0, 1, 2);
+        GameObject text = Kit.Trigger("CoinTriggerTextAll", b.transform, 0, 1, 4);
+        text.AddComponent<CoinTriggerTextAll>();
+        Kit.Trigger("Coin", text.transform).AddComponent<CoinAll>();
+        Kit.Trigger("Block", b.transform, id % 2 == 0 ? 1 : -1, 0.5f, 3).AddComponent<BlockAll>();
+        Kit.Prefab(b.gameObject);
+        return b;
+    }
+
+    /// <summary>
+    /// The heart sits under a holder, which it destroys when picked up.
+    /// </summary>
+    static GameObject Heart()
+    {
+        GameObject holder = Kit.Obj("Heart");
+        Kit.Trigger("Heart", holder.transform).AddComponent<HeartAll>();
+        return Kit.Prefab(holder);
+    }
+
+    static GameObject HourGlass()
+    {
+        GameObject g = Kit.Trigger("HourGlass", null);
+        g.AddComponent<HourGlassAll>();
+        return Kit.Prefab(g);
+    }
+
+    static GameObject Notice()
+    {
+        GameObject g = Kit.Obj<Image>("NewHighScore").gameObject;
+        g.AddComponent<NewHighScoreNotice>();
+        return Kit.Prefab(g);
     }
 }

@@ -1,9 +1,132 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.Cameras;
+using UnityStandardAssets.Characters.ThirdPerson;
+
 /// <summary>
-/// The Zigzag scene, built as its scene file would hold it.
+/// The Zigzag scene, built as its scene file would hold it: the pools blockList to blockList8 hold
+/// one BlocksAll section each (BlocksZ0 to BlocksZ8), each with one coin and one hazard; the run
+/// starts on the default block.
 /// </summary>
 public static class ZigzagScene
 {
     public static void Build()
     {
+        Kit.Common(typeof(AdManagerZigzag));
+
+        ScoreManagerZigzag score = Kit.Obj<ScoreManagerZigzag>("ScoreManagerZigzag");
+        score.ScorePanel = Kit.Ui<Image>("ScorePanel", active: false);
+        Transform panel = score.ScorePanel.transform;
+        score.curScoreText = Kit.Obj<Text>("curScoreText", panel);
+        score.curDeathsText = Kit.Obj<Text>("curDeathsText", panel);
+        score.bestScoreText = Kit.Obj<Text>("bestScoreText", panel);
+        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", panel);
+
+        GameManagerZigzag game = Kit.Obj<GameManagerZigzag>("GameManagerZigzag");
+        game.blockList = Pool(0);
+        game.blockList1 = Pool(1);
+        game.blockList2 = Pool(2);
+        game.blockList3 = Pool(3);
+        game.blockList4 = Pool(4);
+        game.blockList5 = Pool(5);
+        game.blockList6 = Pool(6);
+        game.blockList7 = Pool(7);
+        game.blockList8 = Pool(8);
+        game.Item = new[] { Heart(), HourGlass() };
+        game.NewHighScore = Notice();
+        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
+        game.timeWraithIcon.gameObject.AddComponent<Button>();
+        Kit.Fill(game);
+        Kit.Ui<Slider>("volumeSlider").value = 1;
+
+        PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
+        players.PlayerPrefab = Kit.Prefab(Player(null));
+        players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
+        players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
+        Kit.Fill(players);
+        Player(players.transform);
+
+        Kit.Ui<Image>("MovementInputZigzag", 540, 960).gameObject.AddComponent<MovementInputZigzag>();
+        AutoCamZigzag rig = Kit.Obj<AutoCamZigzag>("AutoCamZigzag");
+        Transform pivot = Kit.Obj("Pivot", rig.transform).transform;
+        Camera.main.transform.SetParent(pivot, true);
+        game.Cam = new[] { rig.gameObject };
+
+        BlocksAll start = Kit.Trigger("BlocksZ", null).AddComponent<BlocksAll>();
+        start.isDefautBlocks = true;
+        Kit.Ground("Ground", start.transform, 0, 0, 0);
+        start.spawnPoint = Kit.Obj("spawnPoint", start.transform);
+        start.spawnMap = Kit.Obj("spawnMap", start.transform, 4, 0, 8);
+        start.spawnItem = Kit.Obj("spawnItem", start.transform, 0, 1, 3);
+        Object.Instantiate(game.Item[0], new Vector3(0, 1, 2), Quaternion.identity).name = "Heart";
+        Object.Instantiate(game.Item[1], new Vector3(0, 1, 4), Quaternion.identity).name = "HourGlass";
+
+        Kit.Obj<MenuScenceUI>("MenuScenceUI");
+    }
+
+    /// <summary>
+    /// The player as the scene and PlayerPrefab hold it: the Zigzag user control on its character,
+    /// standing on the default block.
+    /// </summary>
+    static GameObject Player(Transform parent)
+    {
+        GameObject p = Kit.Obj("Player", parent);
+        p.tag = "Player";
+        CapsuleCollider capsule = p.AddComponent<CapsuleCollider>();
+        capsule.height = 1.6f;
+        capsule.center = new Vector3(0, 0.8f, 0);
+        p.AddComponent<Rigidbody>();
+        p.AddComponent<Animator>();
+        p.AddComponent<AudioSource>();
+        p.AddComponent<ThirdPersonUserControlZigzag>();
+        Kit.Fill(p.GetComponent<ThirdPersonCharacterZigzag>());
+        return p;
+    }
+
+    /// <summary>
+    /// A pool of one section prefab: its trigger, ground, respawn point, where the next one goes
+    /// (to the other side each time), the item spawn point, a coin in its text trigger, and a
+    /// hazard made last.
+    /// </summary>
+    static List<BlocksAll> Pool(int id)
+    {
+        BlocksAll b = Kit.Trigger("BlocksZ" + id, null).AddComponent<BlocksAll>();
+        b.ID = id;
+        float side = id % 2 == 0 ? -4 : 4;
+        Kit.Ground("Ground", b.transform, 0, 0, 0);
+        b.spawnPoint = Kit.Obj("spawnPoint", b.transform);
+        b.spawnMap = Kit.Obj("spawnMap", b.transform, side, 0, 8);
+        b.spawnItem = Kit.Obj("spawnItem", b.transform, 0, 1, 2);
+        GameObject text = Kit.Trigger("CoinTriggerTextAll", b.transform, 0, 1, 4);
+        text.AddComponent<CoinTriggerTextAll>();
+        Kit.Trigger("Coin", text.transform).AddComponent<CoinAll>();
+        Kit.Trigger("Block", b.transform, -side / 4, 0.5f, 3).AddComponent<BlockAll>();
+        Kit.Prefab(b.gameObject);
+        return new List<BlocksAll> { b };
+    }
+
+    /// <summary>
+    /// The heart sits under a holder, which it destroys when picked up.
+    /// </summary>
+    static GameObject Heart()
+    {
+        GameObject holder = Kit.Obj("Heart");
+        Kit.Trigger("Heart", holder.transform).AddComponent<HeartAll>();
+        return Kit.Prefab(holder);
+    }
+
+    static GameObject HourGlass()
+    {
+        GameObject g = Kit.Trigger("HourGlass", null);
+        g.AddComponent<HourGlassAll>();
+        return Kit.Prefab(g);
+    }
+
+    static GameObject Notice()
+    {
+        GameObject g = Kit.Obj<Image>("NewHighScore").gameObject;
+        g.AddComponent<NewHighScoreNotice>();
+        return Kit.Prefab(g);
     }
 }
