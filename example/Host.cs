@@ -80,7 +80,7 @@ public static class Host
                     return;
                 case "axis":
                     if (w.Length < 3) goto default;
-                    Input.SetAxis(w[1], Number(w[2]));
+                    Input.SetAxis(string.Join(" ", w, 1, w.Length - 2), Number(w[w.Length - 1]));
                     return;
                 case "wait":
                     if (w.Length < 2) goto default;

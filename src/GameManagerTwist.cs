@@ -52,7 +52,7 @@ public class GameManagerTwist : GameManagerAll
 
 	public override void UnPause ()
 	{
-		pausePanel.gameObject.SetActive (false);
+		base.UnPause ();
 		Time.timeScale = curSpeed;
 	}
 		
