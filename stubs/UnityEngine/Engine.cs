@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public const float fixedStep = 0.02f;
+        internal const float fixedStep = 0.02f;
 
         /// <summary>
         /// The frame's time scaled by timeScale; in FixedUpdate the scaled physics step.

@@ -110,10 +110,6 @@ namespace UnityEngine
             Engine.AddToScene(this);
         }
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public Transform transform { get { return (Transform)components[0]; } }
 
         public GameObject gameObject { get { return this; } }
