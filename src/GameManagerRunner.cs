@@ -184,7 +184,7 @@ public class GameManagerRunner : MonoBehaviour {
         {
             if (currentBlock.ID == blockList[i].ID)
             {
-                blockList.RemoveAt(i);
+                blockList.RemoveAt(i--);
             }
         }
         
