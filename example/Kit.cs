@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityStandardAssets.Characters.ThirdPerson;
 using UnityStandardAssets.ImageEffects;
 
 /// <summary>
@@ -51,6 +52,55 @@ public static class Kit
         box.center = new Vector3(0, -0.5f, 0);
         g.AddComponent<Renderer>().sharedMaterial = Mat("Ground");
         return g;
+    }
+
+    /// <summary>
+    /// The player as the scene and PlayerPrefab hold it: tagged Player, with a capsule, a body, an
+    /// animator, its own audio source and the mode's user control, which brings its character.
+    /// </summary>
+    public static GameObject Player(Transform parent, Type control, float x = 0, float y = 0, float z = 0)
+    {
+        GameObject p = Obj("Player", parent, x, y, z);
+        p.tag = "Player";
+        CapsuleCollider capsule = p.AddComponent<CapsuleCollider>();
+        capsule.height = 1.6f;
+        capsule.center = new Vector3(0, 0.8f, 0);
+        p.AddComponent<Rigidbody>();
+        p.AddComponent<Animator>();
+        p.AddComponent<AudioSource>();
+        if (control != null)
+        {
+            p.AddComponent(control);
+            Fill(p.GetComponent<ThirdPersonCharacterAll>());
+        }
+        return p;
+    }
+
+    /// <summary>
+    /// A heart under its holder, which HeartAll destroys when it is picked up.
+    /// </summary>
+    public static GameObject HeartAll(Transform parent = null)
+    {
+        GameObject holder = Obj("ItemHeart", parent);
+        Trigger("Heart", holder.transform).AddComponent<HeartAll>();
+        return holder;
+    }
+
+    public static GameObject HourGlassAll(Transform parent = null)
+    {
+        GameObject hourGlass = Trigger("HourGlass", parent);
+        hourGlass.AddComponent<HourGlassAll>();
+        return hourGlass;
+    }
+
+    /// <summary>
+    /// The new high-score notice that the game manager puts on the canvas.
+    /// </summary>
+    public static GameObject Notice()
+    {
+        GameObject g = Ui<Image>("NewHighScore", 540, 1200).gameObject;
+        g.AddComponent<NewHighScoreNotice>();
+        return Prefab(g);
     }
 
     public static GameObject Prefab(GameObject root)

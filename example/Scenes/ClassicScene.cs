@@ -55,8 +55,9 @@ public static class ClassicScene
         game.currentBlock = start;
 
         PlayerManager lives = Kit.Obj<PlayerManager>("PlayerManager");
-        Player(lives.transform, start.respawnNItem.transform.position);
-        lives.PlayerPrefab = Kit.Prefab(Player(null, Vector3.zero));
+        Vector3 at = start.respawnNItem.transform.position;
+        Kit.Player(lives.transform, null, at.x, at.y, at.z);
+        lives.PlayerPrefab = Kit.Prefab(Kit.Player(null, null));
         lives.liveIconUI = Kit.Ui<Image>("liveIconUI", 100, 1600);
         lives.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", 540, 960, false);
         lives.fiveMoreLives.gameObject.AddComponent<Image>();
@@ -131,17 +132,5 @@ public static class ClassicScene
             Kit.Trigger("HourGlass", root.transform, 1, 0.5f, 0).AddComponent<HourGlass>();
         }
         return root;
-    }
-
-    static GameObject Player(Transform parent, Vector3 position)
-    {
-        GameObject player = Kit.Obj("Player", parent, position.x, position.y, position.z);
-        player.tag = "Player";
-        CapsuleCollider capsule = player.AddComponent<CapsuleCollider>();
-        capsule.center = new Vector3(0, 1, 0);
-        player.AddComponent<Rigidbody>();
-        player.AddComponent<Animator>();
-        player.AddComponent<AudioSource>();
-        return player;
     }
 }

@@ -34,9 +34,8 @@ public static class FlipperScene
         game.Camrig = rig;
         game.blockList = new List<BlocksAll> { Prefab("BlocksFlipper1", 2), Prefab("BlocksFlipper2", -2) };
         game.blockList1 = new List<BlocksAll>();
-        game.Item = new[] { Kit.Prefab(Heart(null)), Kit.Prefab(HourGlass(null)) };
-        game.NewHighScore = Kit.Prefab(Kit.Ui<Image>("NewHighScore", 540, 1200).gameObject);
-        game.NewHighScore.AddComponent<NewHighScoreNotice>();
+        game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
+        game.NewHighScore = Kit.Notice();
         game.coinIconUI = Kit.Ui<Image>("coinIconUI", 100, 1800);
         game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon", 100, 1700);
         game.timeWraithIcon.gameObject.AddComponent<Button>();
@@ -48,9 +47,9 @@ public static class FlipperScene
         // The default block the player starts on, and the block its landing spawned above it.
         BlocksFlipper start = Block("BlocksFlipper", 0, 0);
         start.isDefautBlocks = true;
-        HourGlass(start.spawnItem.transform);
+        Kit.HourGlassAll(start.spawnItem.transform);
         BlocksFlipper next = Block("BlocksFlipper1", 4, 2);
-        Heart(next.spawnItem.transform);
+        Kit.HeartAll(next.spawnItem.transform);
         game.nextBlocks = next;
 
         PlayerManagerFlipper lives = Kit.Obj<PlayerManagerFlipper>("PlayerManagerFlipper");
@@ -99,35 +98,11 @@ public static class FlipperScene
         return block;
     }
 
-    /// <summary>
-    /// HeartAll destroys its parent, so the heart sits under a holder.
-    /// </summary>
-    static GameObject Heart(Transform parent)
-    {
-        GameObject holder = Kit.Obj("ItemHeart", parent);
-        Kit.Trigger("Heart", holder.transform).AddComponent<HeartAll>();
-        return holder;
-    }
-
-    static GameObject HourGlass(Transform parent)
-    {
-        GameObject hourGlass = Kit.Trigger("HourGlass", parent);
-        hourGlass.AddComponent<HourGlassAll>();
-        return hourGlass;
-    }
-
     static GameObject Player(Transform parent)
     {
-        GameObject player = Kit.Obj("Player", parent);
-        player.tag = "Player";
+        GameObject player = Kit.Player(parent, typeof(ThirdPersonUserControlFlipper));
         player.layer = 8;
-        player.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
-        player.AddComponent<Rigidbody>();
-        player.AddComponent<Animator>();
-        player.AddComponent<AudioSource>();
         Kit.Fill(player.AddComponent<PlayerControllerFlipper>());
-        player.AddComponent<ThirdPersonUserControlFlipper>();
-        Kit.Fill(player.GetComponent<ThirdPersonCharacterFlipper>());
         return player;
     }
 }

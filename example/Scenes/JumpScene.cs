@@ -33,19 +33,19 @@ public static class JumpScene
             game.blockList.Add(sections[i % 2]);
             game.blockList1.Add(sections[2 + i % 2]);
         }
-        game.Item = new[] { Heart(), HourGlass() };
-        game.NewHighScore = Notice();
+        game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
+        game.NewHighScore = Kit.Notice();
         game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
         game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
         Kit.Ui<Slider>("volumeSlider").value = 1;
 
         PlayerManagerJump players = Kit.Obj<PlayerManagerJump>("PlayerManagerJump");
-        players.PlayerPrefab = Kit.Prefab(Player(null, 0, 0, 0));
+        players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlAll)));
         players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
         players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
         Kit.Fill(players);
-        Player(players.transform, 0, 8, -10);
+        Kit.Player(players.transform, typeof(ThirdPersonUserControlAll), 0, 8, -10);
 
         Kit.Ui<Image>("MovementInputAll", 540, 960).gameObject.AddComponent<MovementInputAll>();
         AutoCamJump rig = Kit.Obj<AutoCamJump>("AutoCamJump");
@@ -69,25 +69,6 @@ public static class JumpScene
     }
 
     /// <summary>
-    /// The player as the scene and PlayerPrefab hold it: the Jump mode's user control on a standard
-    /// character, standing at the given place.
-    /// </summary>
-    static GameObject Player(Transform parent, float x, float y, float z)
-    {
-        GameObject p = Kit.Obj("Player", parent, x, y, z);
-        p.tag = "Player";
-        CapsuleCollider capsule = p.AddComponent<CapsuleCollider>();
-        capsule.height = 1.6f;
-        capsule.center = new Vector3(0, 0.8f, 0);
-        p.AddComponent<Rigidbody>();
-        p.AddComponent<Animator>();
-        p.AddComponent<AudioSource>();
-        p.AddComponent<ThirdPersonUserControlAll>();
-        Kit.Fill(p.GetComponent<ThirdPersonCharacterAll>());
-        return p;
-    }
-
-    /// <summary>
     /// A section prefab: its trigger at the start, ground, respawn point, where the next one goes,
     /// the item spawn point and a hazard (made last, so `touch Block` finds it before the section).
     /// </summary>
@@ -102,29 +83,5 @@ public static class JumpScene
         Kit.Trigger("Block", b.transform, id % 2 == 0 ? 1 : -1, 0.5f, 5).AddComponent<BlockAll>();
         Kit.Prefab(b.gameObject);
         return b;
-    }
-
-    /// <summary>
-    /// The heart sits under a holder, which it destroys when picked up.
-    /// </summary>
-    static GameObject Heart()
-    {
-        GameObject holder = Kit.Obj("Heart");
-        Kit.Trigger("Heart", holder.transform).AddComponent<HeartAll>();
-        return Kit.Prefab(holder);
-    }
-
-    static GameObject HourGlass()
-    {
-        GameObject g = Kit.Trigger("HourGlass", null);
-        g.AddComponent<HourGlassAll>();
-        return Kit.Prefab(g);
-    }
-
-    static GameObject Notice()
-    {
-        GameObject g = Kit.Obj<Image>("NewHighScore").gameObject;
-        g.AddComponent<NewHighScoreNotice>();
-        return Kit.Prefab(g);
     }
 }

@@ -44,8 +44,9 @@ public static class RunnerScene
         game.currentBlock = start;
 
         PlayerManagerRunner lives = Kit.Obj<PlayerManagerRunner>("PlayerManagerRunner");
-        Player(lives.transform, start.spawnPoint.transform.position);
-        lives.PlayerPrefab = Kit.Prefab(Player(null, Vector3.zero));
+        Vector3 at = start.spawnPoint.transform.position;
+        Kit.Player(lives.transform, typeof(ThirdPersonUserControlSpeed), at.x, at.y, at.z);
+        lives.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlSpeed)));
         lives.liveIconUI = Kit.Ui<Image>("liveIconUI", 100, 1600);
         lives.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", 540, 960, false);
         lives.fiveMoreLives.gameObject.AddComponent<Image>();
@@ -105,20 +106,5 @@ public static class RunnerScene
         GameObject hourGlass = Kit.Trigger("HourGlassRunner", parent);
         hourGlass.AddComponent<HourGlassRunner>();
         return hourGlass;
-    }
-
-    static GameObject Player(Transform parent, Vector3 position)
-    {
-        GameObject player = Kit.Obj("Player", parent, position.x, position.y, position.z);
-        player.tag = "Player";
-        CapsuleCollider capsule = player.AddComponent<CapsuleCollider>();
-        capsule.height = 1.6f;
-        capsule.center = new Vector3(0, 0.8f, 0);
-        player.AddComponent<Rigidbody>();
-        player.AddComponent<Animator>();
-        player.AddComponent<AudioSource>();
-        player.AddComponent<ThirdPersonUserControlSpeed>();
-        Kit.Fill(player.GetComponent<ThirdPersonCharacterZigzag>());
-        return player;
     }
 }

@@ -25,19 +25,19 @@ public static class SpeedScene
         GameManagerAll game = Kit.Obj<GameManagerAll>("GameManagerAll");
         game.blockList = new List<BlocksAll> { Section("Blocks1", 1), Section("Blocks2", 2) };
         game.blockList1 = new List<BlocksAll> { Section("Blocks3", 3), Section("Blocks4", 4) };
-        game.Item = new[] { Heart(), HourGlass() };
-        game.NewHighScore = Notice();
+        game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
+        game.NewHighScore = Kit.Notice();
         game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
         game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
         Kit.Ui<Slider>("volumeSlider").value = 1;
 
         PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
-        players.PlayerPrefab = Kit.Prefab(Player(null));
+        players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlSpeed)));
         players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
         players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
         Kit.Fill(players);
-        Player(players.transform);
+        Kit.Player(players.transform, typeof(ThirdPersonUserControlSpeed));
 
         BlocksAll start = Kit.Trigger("Blocks", null).AddComponent<BlocksAll>();
         start.isDefautBlocks = true;
@@ -49,25 +49,6 @@ public static class SpeedScene
         Object.Instantiate(game.Item[1], new Vector3(0, 1, 4), Quaternion.identity).name = "HourGlass";
 
         Kit.Obj<MenuScenceUI>("MenuScenceUI");
-    }
-
-    /// <summary>
-    /// The player as the scene and PlayerPrefab hold it: the Speed user control on the Zigzag
-    /// character, standing on the default block.
-    /// </summary>
-    static GameObject Player(Transform parent)
-    {
-        GameObject p = Kit.Obj("Player", parent);
-        p.tag = "Player";
-        CapsuleCollider capsule = p.AddComponent<CapsuleCollider>();
-        capsule.height = 1.6f;
-        capsule.center = new Vector3(0, 0.8f, 0);
-        p.AddComponent<Rigidbody>();
-        p.AddComponent<Animator>();
-        p.AddComponent<AudioSource>();
-        p.AddComponent<ThirdPersonUserControlSpeed>();
-        Kit.Fill(p.GetComponent<ThirdPersonCharacterZigzag>());
-        return p;
     }
 
     /// <summary>
@@ -88,29 +69,5 @@ public static class SpeedScene
         Kit.Trigger("Block", b.transform, id % 2 == 0 ? 1 : -1, 0.5f, 3).AddComponent<BlockAll>();
         Kit.Prefab(b.gameObject);
         return b;
-    }
-
-    /// <summary>
-    /// The heart sits under a holder, which it destroys when picked up.
-    /// </summary>
-    static GameObject Heart()
-    {
-        GameObject holder = Kit.Obj("Heart");
-        Kit.Trigger("Heart", holder.transform).AddComponent<HeartAll>();
-        return Kit.Prefab(holder);
-    }
-
-    static GameObject HourGlass()
-    {
-        GameObject g = Kit.Trigger("HourGlass", null);
-        g.AddComponent<HourGlassAll>();
-        return Kit.Prefab(g);
-    }
-
-    static GameObject Notice()
-    {
-        GameObject g = Kit.Obj<Image>("NewHighScore").gameObject;
-        g.AddComponent<NewHighScoreNotice>();
-        return Kit.Prefab(g);
     }
 }

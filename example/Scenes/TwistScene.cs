@@ -29,9 +29,8 @@ public static class TwistScene
         game.blockList1 = new List<BlocksAll> { Prefab("BlocksTwist3", 2) };
         game.blockList2 = new List<BlocksAll> { Prefab("BlocksTwist4", 1), Prefab("BlocksTwist5", 2) };
         game.blockList3 = new List<BlocksAll> { Prefab("BlocksTwist6", 3) };
-        game.Item = new[] { Kit.Prefab(Heart(null)), Kit.Prefab(HourGlass(null)) };
-        game.NewHighScore = Kit.Prefab(Kit.Ui<Image>("NewHighScore", 540, 1200).gameObject);
-        game.NewHighScore.AddComponent<NewHighScoreNotice>();
+        game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
+        game.NewHighScore = Kit.Notice();
         game.coinIconUI = Kit.Ui<Image>("coinIconUI", 100, 1800);
         game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon", 100, 1700);
         game.timeWraithIcon.gameObject.AddComponent<Button>();
@@ -47,12 +46,12 @@ public static class TwistScene
         start.GetComponent<BoxCollider>().enabled = false;
         game.currentBlock = start;
         BlocksTwist next = Block("BlocksTwist1", 10, 0);
-        Heart(next.spawnItem.transform);
-        HourGlass(next.spawnItem.transform).transform.localPosition = new Vector3(0, 0, 2);
+        Kit.HeartAll(next.spawnItem.transform);
+        Kit.HourGlassAll(next.spawnItem.transform).transform.localPosition = new Vector3(0, 0, 2);
 
         PlayerManagerAll lives = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
-        Player(lives.transform).transform.position = start.spawnPoint.transform.position;
-        lives.PlayerPrefab = Kit.Prefab(Player(null));
+        Kit.Player(lives.transform, typeof(ThirdPersonUserControlTwist)).transform.position = start.spawnPoint.transform.position;
+        lives.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlTwist)));
         lives.liveIconUI = Kit.Ui<Image>("liveIconUI", 100, 1600);
         lives.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", 540, 960, false);
         lives.fiveMoreLives.gameObject.AddComponent<Image>();
@@ -100,35 +99,5 @@ public static class TwistScene
         GameObject piece = Kit.Ground("GroundTwist", grounds, at.x, at.y, z, 2, 5);
         piece.transform.localRotation = turn;
         piece.AddComponent<GroundTwist>();
-    }
-
-    /// <summary>
-    /// HeartAll destroys its parent, so the heart sits under a holder.
-    /// </summary>
-    static GameObject Heart(Transform parent)
-    {
-        GameObject holder = Kit.Obj("ItemHeart", parent);
-        Kit.Trigger("Heart", holder.transform).AddComponent<HeartAll>();
-        return holder;
-    }
-
-    static GameObject HourGlass(Transform parent)
-    {
-        GameObject hourGlass = Kit.Trigger("HourGlass", parent);
-        hourGlass.AddComponent<HourGlassAll>();
-        return hourGlass;
-    }
-
-    static GameObject Player(Transform parent)
-    {
-        GameObject player = Kit.Obj("Player", parent);
-        player.tag = "Player";
-        player.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
-        player.AddComponent<Rigidbody>();
-        player.AddComponent<Animator>();
-        player.AddComponent<AudioSource>();
-        player.AddComponent<ThirdPersonUserControlTwist>();
-        Kit.Fill(player.GetComponent<ThirdPersonCharacterTwist>());
-        return player;
     }
 }

@@ -33,19 +33,19 @@ public static class ZigzagScene
         game.blockList6 = Pool(6);
         game.blockList7 = Pool(7);
         game.blockList8 = Pool(8);
-        game.Item = new[] { Heart(), HourGlass() };
-        game.NewHighScore = Notice();
+        game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
+        game.NewHighScore = Kit.Notice();
         game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
         game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
         Kit.Ui<Slider>("volumeSlider").value = 1;
 
         PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
-        players.PlayerPrefab = Kit.Prefab(Player(null));
+        players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlZigzag)));
         players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
         players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
         Kit.Fill(players);
-        Player(players.transform);
+        Kit.Player(players.transform, typeof(ThirdPersonUserControlZigzag));
 
         Kit.Ui<Image>("MovementInputZigzag", 540, 960).gameObject.AddComponent<MovementInputZigzag>();
         AutoCamZigzag rig = Kit.Obj<AutoCamZigzag>("AutoCamZigzag");
@@ -63,25 +63,6 @@ public static class ZigzagScene
         Object.Instantiate(game.Item[1], new Vector3(0, 1, 4), Quaternion.identity).name = "HourGlass";
 
         Kit.Obj<MenuScenceUI>("MenuScenceUI");
-    }
-
-    /// <summary>
-    /// The player as the scene and PlayerPrefab hold it: the Zigzag user control on its character,
-    /// standing on the default block.
-    /// </summary>
-    static GameObject Player(Transform parent)
-    {
-        GameObject p = Kit.Obj("Player", parent);
-        p.tag = "Player";
-        CapsuleCollider capsule = p.AddComponent<CapsuleCollider>();
-        capsule.height = 1.6f;
-        capsule.center = new Vector3(0, 0.8f, 0);
-        p.AddComponent<Rigidbody>();
-        p.AddComponent<Animator>();
-        p.AddComponent<AudioSource>();
-        p.AddComponent<ThirdPersonUserControlZigzag>();
-        Kit.Fill(p.GetComponent<ThirdPersonCharacterZigzag>());
-        return p;
     }
 
     /// <summary>
@@ -104,29 +85,5 @@ public static class ZigzagScene
         Kit.Trigger("Block", b.transform, -side / 4, 0.5f, 3).AddComponent<BlockAll>();
         Kit.Prefab(b.gameObject);
         return new List<BlocksAll> { b };
-    }
-
-    /// <summary>
-    /// The heart sits under a holder, which it destroys when picked up.
-    /// </summary>
-    static GameObject Heart()
-    {
-        GameObject holder = Kit.Obj("Heart");
-        Kit.Trigger("Heart", holder.transform).AddComponent<HeartAll>();
-        return Kit.Prefab(holder);
-    }
-
-    static GameObject HourGlass()
-    {
-        GameObject g = Kit.Trigger("HourGlass", null);
-        g.AddComponent<HourGlassAll>();
-        return Kit.Prefab(g);
-    }
-
-    static GameObject Notice()
-    {
-        GameObject g = Kit.Obj<Image>("NewHighScore").gameObject;
-        g.AddComponent<NewHighScoreNotice>();
-        return Kit.Prefab(g);
     }
 }
