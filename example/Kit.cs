@@ -142,7 +142,8 @@ public static class Kit
 
     /// <summary>
     /// Main Camera with motion blur, the Canvas, the colour manager with its colours, materials and
-    /// skyboxes, the scarf shop's lock manager and the mode's ads manager (the menu has none).
+    /// skyboxes, the scarf shop's lock manager, and the mode's ads manager and volume slider (the menu
+    /// has neither).
     /// </summary>
     public static void Common(Type adsManager, float cameraZ = -10)
     {
@@ -171,6 +172,7 @@ public static class Kit
         if (adsManager != null)
         {
             Obj(adsManager.Name).AddComponent(adsManager);
+            Ui<Slider>("volumeSlider").value = 1;
         }
     }
 
@@ -185,7 +187,7 @@ public static class Kit
     /// <summary>
     /// Fills each empty UI, audio, material and particle field of a script with a placeholder named
     /// after the field. Panels, offers, notices and countdowns start hidden, as the screen shows
-    /// them only when the game turns them on.
+    /// them only when the game turns them on; the time-slow icon is also its button.
     /// </summary>
     public static void Fill(Component script)
     {
@@ -202,8 +204,15 @@ public static class Kit
             Type t = f.FieldType;
             if (t == typeof(Text) || t == typeof(Image) || t == typeof(Button) || t == typeof(Slider))
             {
-                Component ui = Obj(n, Canvas, 100, 100).AddComponent(t);
-                ui.gameObject.SetActive(!hidden);
+                // The score panel's texts and the offer's countdown show with their holder.
+                string holder = n.StartsWith("cur") || n.StartsWith("best") ? "ScorePanel" : n == "rewardsCountDown" ? "fiveMoreLives" : null;
+                Component inside = holder == null ? null : script.GetType().GetField(holder)?.GetValue(script) as Component;
+                Component ui = Obj(n, inside != null ? inside.transform : Canvas, 100, 100).AddComponent(t);
+                ui.gameObject.SetActive(!hidden || inside != null);
+                if (n == "timeWraithIcon")
+                {
+                    ui.gameObject.AddComponent<Button>();
+                }
                 f.SetValue(script, ui);
             }
             else if (t == typeof(Canvas))

@@ -26,11 +26,7 @@ public static class ClassicScene
         switchCam.Cam2 = cam2;
 
         ScoreManager score = Kit.Obj<ScoreManager>("ScoreManager");
-        score.ScorePanel = Kit.Ui<Image>("ScorePanel", 540, 960, false);
-        score.curScoreText = Kit.Obj<Text>("curScoreText", score.ScorePanel.transform);
-        score.curDeathsText = Kit.Obj<Text>("curDeathsText", score.ScorePanel.transform);
-        score.bestScoreText = Kit.Obj<Text>("bestScoreText", score.ScorePanel.transform);
-        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", score.ScorePanel.transform);
+        Kit.Fill(score);
 
         GameManger game = Kit.Obj<GameManger>("GameManger");
         game.blocksList = new List<Blocks> { Prefab("Blocks1", 1), Prefab("Blocks2", 2), Prefab("Blocks3", 3) };
@@ -41,13 +37,9 @@ public static class ClassicScene
             Kit.Prefab(Item("ItemHeart", null, true, false)),
             Kit.Prefab(Item("ItemHourGlass", null, false, true))
         };
-        game.coinIconUI = Kit.Ui<Image>("coinIconUI", 100, 1800);
-        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon", 100, 1700);
-        game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
         game.collectAllCoins.text = "Collect all the coins";
         game.completeAllLevel.text = "All levels complete";
-        Kit.Ui<Slider>("volumeSlider").value = 1;
 
         // The starting section, with an item that holds a coin, a heart and an hourglass.
         Blocks start = Section("Blocks", 0);
@@ -58,10 +50,6 @@ public static class ClassicScene
         Vector3 at = start.respawnNItem.transform.position;
         Kit.Player(lives.transform, null, at.x, at.y, at.z);
         lives.PlayerPrefab = Kit.Prefab(Kit.Player(null, null));
-        lives.liveIconUI = Kit.Ui<Image>("liveIconUI", 100, 1600);
-        lives.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", 540, 960, false);
-        lives.fiveMoreLives.gameObject.AddComponent<Image>();
-        lives.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", lives.fiveMoreLives.transform);
         Kit.Fill(lives);
         lives.deathText.text = "0";
     }

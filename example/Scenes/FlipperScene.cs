@@ -24,11 +24,7 @@ public static class FlipperScene
         Kit.Obj<SpeedManagerFlipper>("SpeedManagerFlipper");
 
         ScoreManagerFlipper score = Kit.Obj<ScoreManagerFlipper>("ScoreManagerFlipper");
-        score.ScorePanel = Kit.Ui<Image>("ScorePanel", 540, 960, false);
-        score.curScoreText = Kit.Obj<Text>("curScoreText", score.ScorePanel.transform);
-        score.curDeathsText = Kit.Obj<Text>("curDeathsText", score.ScorePanel.transform);
-        score.bestScoreText = Kit.Obj<Text>("bestScoreText", score.ScorePanel.transform);
-        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", score.ScorePanel.transform);
+        Kit.Fill(score);
 
         GameManagerFlipper game = Kit.Obj<GameManagerFlipper>("GameManagerFlipper");
         game.Camrig = rig;
@@ -36,12 +32,8 @@ public static class FlipperScene
         game.blockList1 = new List<BlocksAll>();
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
-        game.coinIconUI = Kit.Ui<Image>("coinIconUI", 100, 1800);
-        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon", 100, 1700);
-        game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
         game.completeAllLevel.text = "All levels complete";
-        Kit.Ui<Slider>("volumeSlider").value = 1;
         Kit.Obj<MovementInputAll>("MovementInputAll", Kit.Canvas);
 
         // The default block the player starts on, and the block its landing spawned above it.
@@ -55,10 +47,6 @@ public static class FlipperScene
         PlayerManagerFlipper lives = Kit.Obj<PlayerManagerFlipper>("PlayerManagerFlipper");
         Player(lives.transform);
         lives.PlayerPrefab = Kit.Prefab(Player(null));
-        lives.liveIconUI = Kit.Ui<Image>("liveIconUI", 100, 1600);
-        lives.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", 540, 960, false);
-        lives.fiveMoreLives.gameObject.AddComponent<Image>();
-        lives.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", lives.fiveMoreLives.transform);
         Kit.Fill(lives);
         lives.deathText.text = "0";
     }

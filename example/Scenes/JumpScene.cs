@@ -17,12 +17,7 @@ public static class JumpScene
         Kit.Common(typeof(AdsManagerJump));
 
         ScoreManagerJump score = Kit.Obj<ScoreManagerJump>("ScoreManagerJump");
-        score.ScorePanel = Kit.Ui<Image>("ScorePanel", active: false);
-        Transform panel = score.ScorePanel.transform;
-        score.curScoreText = Kit.Obj<Text>("curScoreText", panel);
-        score.curDeathsText = Kit.Obj<Text>("curDeathsText", panel);
-        score.bestScoreText = Kit.Obj<Text>("bestScoreText", panel);
-        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", panel);
+        Kit.Fill(score);
 
         GameManagerJump game = Kit.Obj<GameManagerJump>("GameManagerJump");
         BlocksAll[] sections = { Section("BlocksJump1", 1), Section("BlocksJump2", 2), Section("BlocksJump3", 3), Section("BlocksJump4", 4) };
@@ -35,15 +30,10 @@ public static class JumpScene
         }
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
-        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
-        game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
-        Kit.Ui<Slider>("volumeSlider").value = 1;
 
         PlayerManagerJump players = Kit.Obj<PlayerManagerJump>("PlayerManagerJump");
         players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlAll)));
-        players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
-        players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
         Kit.Fill(players);
         Kit.Player(players.transform, typeof(ThirdPersonUserControlAll), 0, 8, -10);
 

@@ -16,11 +16,7 @@ public static class RunnerScene
         Kit.Common(typeof(AdsManagerRunner));
 
         ScoreManagerRunner score = Kit.Obj<ScoreManagerRunner>("ScoreManagerRunner");
-        score.ScorePanel = Kit.Ui<Image>("ScorePanel", 540, 960, false);
-        score.curScoreText = Kit.Obj<Text>("curScoreText", score.ScorePanel.transform);
-        score.curDeathsText = Kit.Obj<Text>("curDeathsText", score.ScorePanel.transform);
-        score.bestScoreText = Kit.Obj<Text>("bestScoreText", score.ScorePanel.transform);
-        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", score.ScorePanel.transform);
+        Kit.Fill(score);
 
         GameManagerRunner game = Kit.Obj<GameManagerRunner>("GameManagerRunner");
         game.blockList = new List<BlocksRunner>
@@ -29,12 +25,8 @@ public static class RunnerScene
             Kit.Prefab(Block("BlocksRunner2", 2).gameObject).GetComponent<BlocksRunner>()
         };
         game.Item = new[] { Kit.Prefab(Heart(null)), Kit.Prefab(HourGlass(null)) };
-        game.coinIconUI = Kit.Ui<Image>("coinIconUI", 100, 1800);
-        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon", 100, 1700);
-        game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
         game.completeAllLevel.text = "All levels complete";
-        Kit.Ui<Slider>("volumeSlider").value = 1;
 
         // The starting block, with a heart and an hourglass at its item spawn points.
         BlocksRunner start = Block("BlocksRunner", 0);
@@ -47,10 +39,6 @@ public static class RunnerScene
         Vector3 at = start.spawnPoint.transform.position;
         Kit.Player(lives.transform, typeof(ThirdPersonUserControlSpeed), at.x, at.y, at.z);
         lives.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlSpeed)));
-        lives.liveIconUI = Kit.Ui<Image>("liveIconUI", 100, 1600);
-        lives.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", 540, 960, false);
-        lives.fiveMoreLives.gameObject.AddComponent<Image>();
-        lives.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", lives.fiveMoreLives.transform);
         Kit.Fill(lives);
         lives.deathText.text = "0";
 

@@ -15,27 +15,17 @@ public static class SpeedScene
         Kit.Common(typeof(AdsManagerAll));
 
         ScoreManagerSpeed score = Kit.Obj<ScoreManagerSpeed>("ScoreManagerSpeed");
-        score.ScorePanel = Kit.Ui<Image>("ScorePanel", active: false);
-        Transform panel = score.ScorePanel.transform;
-        score.curScoreText = Kit.Obj<Text>("curScoreText", panel);
-        score.curDeathsText = Kit.Obj<Text>("curDeathsText", panel);
-        score.bestScoreText = Kit.Obj<Text>("bestScoreText", panel);
-        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", panel);
+        Kit.Fill(score);
 
         GameManagerAll game = Kit.Obj<GameManagerAll>("GameManagerAll");
         game.blockList = new List<BlocksAll> { Section("Blocks1", 1), Section("Blocks2", 2) };
         game.blockList1 = new List<BlocksAll> { Section("Blocks3", 3), Section("Blocks4", 4) };
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
-        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
-        game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
-        Kit.Ui<Slider>("volumeSlider").value = 1;
 
         PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
         players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlSpeed)));
-        players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
-        players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
         Kit.Fill(players);
         Kit.Player(players.transform, typeof(ThirdPersonUserControlSpeed));
 

@@ -18,11 +18,7 @@ public static class TwistScene
         Kit.Common(typeof(AdManagerTwist));
 
         ScoreManagerTwist score = Kit.Obj<ScoreManagerTwist>("ScoreManagerTwist");
-        score.ScorePanel = Kit.Ui<Image>("ScorePanel", 540, 960, false);
-        score.curScoreText = Kit.Obj<Text>("curScoreText", score.ScorePanel.transform);
-        score.curDeathsText = Kit.Obj<Text>("curDeathsText", score.ScorePanel.transform);
-        score.bestScoreText = Kit.Obj<Text>("bestScoreText", score.ScorePanel.transform);
-        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", score.ScorePanel.transform);
+        Kit.Fill(score);
 
         GameManagerTwist game = Kit.Obj<GameManagerTwist>("GameManagerTwist");
         game.blockList = new List<BlocksAll> { Prefab("BlocksTwist1", 0), Prefab("BlocksTwist2", 1) };
@@ -31,13 +27,9 @@ public static class TwistScene
         game.blockList3 = new List<BlocksAll> { Prefab("BlocksTwist6", 3) };
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
-        game.coinIconUI = Kit.Ui<Image>("coinIconUI", 100, 1800);
-        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon", 100, 1700);
-        game.timeWraithIcon.gameObject.AddComponent<Button>();
         game.NewGroundSound = new[] { Kit.Clip("NoteC"), Kit.Clip("NoteD"), Kit.Clip("NoteE"), Kit.Clip("NoteG") };
         Kit.Fill(game);
         game.completeAllLevel.text = "All levels complete";
-        Kit.Ui<Slider>("volumeSlider").value = 1;
         Kit.Obj<MovementInputTwist>("MovementInputTwist", Kit.Canvas);
 
         // The default block the player starts in (its trigger already used), and the next block.
@@ -52,10 +44,6 @@ public static class TwistScene
         PlayerManagerAll lives = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
         Kit.Player(lives.transform, typeof(ThirdPersonUserControlTwist)).transform.position = start.spawnPoint.transform.position;
         lives.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlTwist)));
-        lives.liveIconUI = Kit.Ui<Image>("liveIconUI", 100, 1600);
-        lives.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", 540, 960, false);
-        lives.fiveMoreLives.gameObject.AddComponent<Image>();
-        lives.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", lives.fiveMoreLives.transform);
         Kit.Fill(lives);
         lives.deathText.text = "0";
     }

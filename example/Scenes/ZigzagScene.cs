@@ -16,12 +16,7 @@ public static class ZigzagScene
         Kit.Common(typeof(AdManagerZigzag));
 
         ScoreManagerZigzag score = Kit.Obj<ScoreManagerZigzag>("ScoreManagerZigzag");
-        score.ScorePanel = Kit.Ui<Image>("ScorePanel", active: false);
-        Transform panel = score.ScorePanel.transform;
-        score.curScoreText = Kit.Obj<Text>("curScoreText", panel);
-        score.curDeathsText = Kit.Obj<Text>("curDeathsText", panel);
-        score.bestScoreText = Kit.Obj<Text>("bestScoreText", panel);
-        score.bestDeathsText = Kit.Obj<Text>("bestDeathsText", panel);
+        Kit.Fill(score);
 
         GameManagerZigzag game = Kit.Obj<GameManagerZigzag>("GameManagerZigzag");
         game.blockList = Pool(0);
@@ -35,15 +30,10 @@ public static class ZigzagScene
         game.blockList8 = Pool(8);
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
-        game.timeWraithIcon = Kit.Ui<Image>("timeWraithIcon");
-        game.timeWraithIcon.gameObject.AddComponent<Button>();
         Kit.Fill(game);
-        Kit.Ui<Slider>("volumeSlider").value = 1;
 
         PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
         players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlZigzag)));
-        players.fiveMoreLives = Kit.Ui<Button>("fiveMoreLives", active: false);
-        players.rewardsCountDown = Kit.Obj<Text>("rewardsCountDown", players.fiveMoreLives.transform);
         Kit.Fill(players);
         Kit.Player(players.transform, typeof(ThirdPersonUserControlZigzag));
 

@@ -30,16 +30,14 @@ namespace UnityEngine
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
         public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
 
         /// <summary>
         /// Moves the value towards the target, closing deltaTime / dampTime of the gap.
         /// </summary>
         public void SetFloat(string name, float value, float dampTime, float deltaTime)
         {
-            float current = GetFloat(name);
+            float current = floats.TryGetValue(name, out float v) ? v : 0f;
             floats[name] = current + (value - current) * Mathf.Clamp01(dampTime > 0 ? deltaTime / dampTime : 1f);
         }
 
