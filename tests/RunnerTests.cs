@@ -82,6 +82,7 @@ public class RunnerTests
         Assert.Empty(game.blockList);
         Assert.True(Play.Shown("completeAllLevel"));
         Assert.True(Play.Shown("ScorePanel"));
+        Assert.Equal(2f, PlayerPrefs.GetFloat("best_score_runner"));
     }
 
     [Fact]
