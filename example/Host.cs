@@ -5,6 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
 
 /// <summary>
 /// The engine's part: the scenes as their scene files would hold them, and the events that the
@@ -184,7 +185,8 @@ public static class Host
 
     /// <summary>
     /// Prints what the screen would show: texts, partly filled images, active panels and buttons,
-    /// the time scale, the player and the clip each audio source last played.
+    /// the time scale, the player, the ground, scarf and sky colours, the camera, each turned object
+    /// and the clip each audio source last played.
     /// </summary>
     public static void Show()
     {
@@ -209,6 +211,21 @@ public static class Host
         else
         {
             Console.WriteLine("player: none");
+        }
+        ColorManagerAll colors = ColorManagerAll.instance;
+        if (colors)
+        {
+            Console.WriteLine("colours: ground " + colors.matGround1.color + ", scarf " + colors.scrafMat1.color + ", sky " +
+                              colors.lerpSkybox.GetColor("_Color1") + " / " + colors.lerpSkybox.GetColor("_Color2"));
+        }
+        Camera cam = Camera.main;
+        MotionBlur blur = cam != null ? cam.GetComponent<MotionBlur>() : null;
+        Console.WriteLine("camera: " + (cam != null ? cam.name : "none") + ", motion blur " + (blur != null && blur.enabled ? "on" : "off"));
+        // A unit quaternion is the identity exactly when |w| is 1.
+        foreach (GameObject g in live.Where(g => g.tag != "Player" && g.GetComponentInParent<Canvas>() == null &&
+                                                 Mathf.Abs(g.transform.localRotation.w) < 0.99999f))
+        {
+            Console.WriteLine("turned: " + g.name + " " + g.transform.localRotation.eulerAngles);
         }
         foreach (AudioSource a in live.SelectMany(g => g.GetComponentsInChildren<AudioSource>().Where(s => s.gameObject == g)))
         {

@@ -142,7 +142,8 @@ public static class Kit
 
     /// <summary>
     /// Main Camera with motion blur, the Canvas, the colour manager with its colours, materials and
-    /// skyboxes, the scarf shop's lock manager, and the mode's ads manager and volume slider (the menu
+    /// skyboxes, the scarf shop's lock manager, the scene loader that the menu's mode buttons and the
+    /// modes' home and restart buttons call, and the mode's ads manager and volume slider (the menu
     /// has neither).
     /// </summary>
     public static void Common(Type adsManager, float cameraZ = -10)
@@ -168,6 +169,7 @@ public static class Kit
         ScrafLockManager locks = Obj<ScrafLockManager>("ScrafLockManager");
         locks.totalCoinText = Ui<Text>("totalCoinText");
         locks.unlockButton = Ui<Button>("unlockButton", active: false);
+        Obj<MenuScenceUI>("MenuScenceUI");
 
         if (adsManager != null)
         {

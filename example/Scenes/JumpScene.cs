@@ -31,10 +31,12 @@ public static class JumpScene
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
         Kit.Fill(game);
+        game.completeAllLevel.text = "All levels complete";
 
         PlayerManagerJump players = Kit.Obj<PlayerManagerJump>("PlayerManagerJump");
         players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlAll)));
         Kit.Fill(players);
+        players.deathText.text = "0";
         Kit.Player(players.transform, typeof(ThirdPersonUserControlAll), 0, 8, -10);
 
         Kit.Ui<Image>("MovementInputAll", 540, 960).gameObject.AddComponent<MovementInputAll>();
@@ -54,8 +56,6 @@ public static class JumpScene
             Object.Instantiate(game.Item[0], new Vector3(0, 1, i - 5), Quaternion.identity).name = "Heart";
         }
         Object.Instantiate(game.Item[1], new Vector3(0, 1, 2), Quaternion.identity).name = "HourGlass";
-
-        Kit.Obj<MenuScenceUI>("MenuScenceUI");
     }
 
     /// <summary>

@@ -8,7 +8,6 @@ public static class MenuScene
     {
         Kit.Common(null);
         Kit.Fill(Kit.Obj<ModeMenu>("ModeMenu"));
-        Kit.Obj<MenuScenceUI>("MenuScenceUI");
         Kit.Obj<RateButton>("RateButton");
     }
 }

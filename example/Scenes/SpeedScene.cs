@@ -23,10 +23,12 @@ public static class SpeedScene
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
         Kit.Fill(game);
+        game.completeAllLevel.text = "All levels complete";
 
         PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
         players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlSpeed)));
         Kit.Fill(players);
+        players.deathText.text = "0";
         Kit.Player(players.transform, typeof(ThirdPersonUserControlSpeed));
 
         BlocksAll start = Kit.Trigger("Blocks", null).AddComponent<BlocksAll>();
@@ -37,8 +39,6 @@ public static class SpeedScene
         start.spawnItem = Kit.Obj("spawnItem", start.transform, 0, 1, 3);
         Object.Instantiate(game.Item[0], new Vector3(0, 1, 2), Quaternion.identity).name = "Heart";
         Object.Instantiate(game.Item[1], new Vector3(0, 1, 4), Quaternion.identity).name = "HourGlass";
-
-        Kit.Obj<MenuScenceUI>("MenuScenceUI");
     }
 
     /// <summary>

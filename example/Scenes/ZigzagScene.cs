@@ -31,10 +31,12 @@ public static class ZigzagScene
         game.Item = new[] { Kit.Prefab(Kit.HeartAll()), Kit.Prefab(Kit.HourGlassAll()) };
         game.NewHighScore = Kit.Notice();
         Kit.Fill(game);
+        game.completeAllLevel.text = "All levels complete";
 
         PlayerManagerAll players = Kit.Obj<PlayerManagerAll>("PlayerManagerAll");
         players.PlayerPrefab = Kit.Prefab(Kit.Player(null, typeof(ThirdPersonUserControlZigzag)));
         Kit.Fill(players);
+        players.deathText.text = "0";
         Kit.Player(players.transform, typeof(ThirdPersonUserControlZigzag));
 
         Kit.Ui<Image>("MovementInputZigzag", 540, 960).gameObject.AddComponent<MovementInputZigzag>();
@@ -51,8 +53,6 @@ public static class ZigzagScene
         start.spawnItem = Kit.Obj("spawnItem", start.transform, 0, 1, 3);
         Object.Instantiate(game.Item[0], new Vector3(0, 1, 2), Quaternion.identity).name = "Heart";
         Object.Instantiate(game.Item[1], new Vector3(0, 1, 4), Quaternion.identity).name = "HourGlass";
-
-        Kit.Obj<MenuScenceUI>("MenuScenceUI");
     }
 
     /// <summary>
