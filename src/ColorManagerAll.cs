@@ -260,8 +260,8 @@ public class ColorManagerAll : MonoBehaviour
     {
         if(changeColor == true){
 			lerpCol = Color.Lerp(col1, col2, t);
-			// Dividing by timeScale keeps the fade near 1/3 s of real time at any non-zero speed.
-			t += Time.deltaTime * 3 * (1/Time.timeScale);
+			// Unscaled time keeps the fade near 1/3 s of real time at any speed, paused included.
+			t += Time.unscaledDeltaTime * 3;
 			ChangeGroundColor();
 			if(t >= 1)
 			{
@@ -276,7 +276,7 @@ public class ColorManagerAll : MonoBehaviour
         if(changeScrafColor == true)
         {
             lerpScrafCol = Color.Lerp(scrafCol1, scrafCol2, ttt);
-            ttt += Time.deltaTime * 3 * (1/Time.timeScale);
+            ttt += Time.unscaledDeltaTime * 3;
             ChangeScrafColor();
 			if (ttt >= 1)
 			{
@@ -292,7 +292,7 @@ public class ColorManagerAll : MonoBehaviour
 			// this takes about 0.67 s.
 			lerpSkybox.Lerp(skybox1, skybox2, tt);
 
-			tt += Time.deltaTime * 1.5f * (1/Time.timeScale);
+			tt += Time.unscaledDeltaTime * 1.5f;
 
 			if(tt >= 1)
 			{
@@ -312,7 +312,7 @@ public class ColorManagerAll : MonoBehaviour
 		col1 = Color.white;
 		RandomColorCol2();
 
-		scrafCol1 = randomScrafCol[selectedIndexScrafCol];
+		scrafCol1 = scrafCol2 = randomScrafCol[selectedIndexScrafCol];
 		scrafMat1.color = scrafCol1;
 		scrafMat2.SetColor("_Diffusecolor", scrafCol1);
 		print(selectedIndexScrafCol);

@@ -10,6 +10,7 @@ public class GameManagerFlipper : GameManagerAll
     public float MaxSpeed = 5;
 
     public int maxChance = 5;
+    private float chanceCoin = -1;
     public AudioClip[] CoinNotesSound;
     private int curNote;
 
@@ -126,10 +127,11 @@ public class GameManagerFlipper : GameManagerAll
             currentBlock.DestroyCollisionChecker();
         }
 
-        // Every 20th coin, counting from zero coins, widens the range so items become rarer: 5
-        // gives 1 in 5, 6 gives 1 in 6.
-        if(curCoin % 20 == 0)
+        // Every 20th coin, counting from zero coins, widens the range once so items become rarer:
+        // 5 gives 1 in 5, 6 gives 1 in 6.
+        if(curCoin % 20 == 0 && curCoin != chanceCoin)
         {
+            chanceCoin = curCoin;
             maxChance++;
         }
         

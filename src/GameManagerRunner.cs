@@ -120,7 +120,11 @@ public class GameManagerRunner : MonoBehaviour {
     public void CreateNewBlock(Vector3 Pos, BlocksRunner blocks)
     {
         // Rerolling for a different index needs at least two entries. With a single entry, index 0
-        // is always used.
+        // is always used; an emptied list, whose win is pending, spawns nothing.
+        if (blockList.Count == 0)
+        {
+            return;
+        }
         if (blockList.Count > 1)
         {
             RandomDifferentBlocksIndex();

@@ -69,12 +69,12 @@ public class PlayerManagerRunner : MonoBehaviour
 
     public void PlayerDie()
     {
-        ScoreManagerRunner.instance.curDeaths++;
         // Guards against handling the same death twice. It is cleared only when a new player is
         // spawned.
         if(isDie == false)
         {
             isDie = true;
+            ScoreManagerRunner.instance.curDeaths++;
             deathText.text = ScoreManagerRunner.instance.curDeaths.ToString();
             ScoreManagerRunner.instance.SaveBestScoreProgress();
             GameManagerRunner.instance.PlayDestroySound();

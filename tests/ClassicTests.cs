@@ -109,6 +109,21 @@ public class ClassicTests
     }
 
     [Fact]
+    public void GroundSkyAndScarfFadesStartedBeforeAPauseFinishWhilePaused()
+    {
+        Play.Load("Classic");
+        for (int i = 0; i < 3; i++)
+        {
+            Play.Do("touch Block", "wait 1.1");
+        }
+        // The third respawn starts a sky change; the coin a ground fade; the toggle a scarf fade.
+        Play.Do("touch Coin", "click ColorManagerAll toogleScrafRight", "click GameManger Pause", "wait 1");
+        Assert.False(float.IsNaN(Kit.Mat("Ground").color.r));
+        Assert.False(float.IsNaN(Kit.Mat("Skybox").GetColor("_Color1").r));
+        Assert.False(float.IsNaN(Kit.Mat("Scarf").color.r));
+    }
+
+    [Fact]
     public void BestScoreTakesMoreCoinsWithTheirDeathsAndOnEqualCoinsOnlyFewerDeaths()
     {
         Play.Load("Classic");

@@ -78,7 +78,8 @@ public class RunnerTests
         Assert.Equal("1/3", Play.Text("coinTextUI"));
         Assert.Single(game.blockList);
         Assert.NotEqual(game.currentBlock.ID, game.blockList[0].ID);
-        Play.Do("touch BlocksRunner", "touch Coin", "wait 2.1");
+        // Reaching another block during the win delay spawns nothing and throws nothing.
+        Assert.DoesNotContain("Exception", Play.Do("touch BlocksRunner", "touch Coin", "touch BlocksRunner", "wait 2.1"));
         Assert.Empty(game.blockList);
         Assert.True(Play.Shown("completeAllLevel"));
         Assert.True(Play.Shown("ScorePanel"));

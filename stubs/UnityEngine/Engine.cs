@@ -18,6 +18,8 @@ namespace UnityEngine
         /// </summary>
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
+        /// <summary>The frame's real time, whatever timeScale is.</summary>
+        public static float unscaledDeltaTime { get; internal set; }
     }
 
     public static class Engine
@@ -290,6 +292,7 @@ namespace UnityEngine
         public static void Frame(float realSeconds)
         {
             frame++;
+            Time.unscaledDeltaTime = realSeconds;
             float scaled = realSeconds * Time.timeScale;
             scaledTime += scaled;
             foreach (MonoBehaviour m in Scripts(false).Where(s => !s.started).ToArray())
