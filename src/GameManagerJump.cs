@@ -38,7 +38,7 @@ public class GameManagerJump : GameManagerAll {
 		// 0 and indexing fails.
 		if (B.spawnItem != null) {
 			int i = Random.Range (0, Item.Length);
-			GameObject I = Instantiate (Item [i], B.spawnItem.transform.position, Quaternion.identity)as GameObject;
+			GameObject I = Instantiate (Item [i], B.spawnItem.transform.position, Quaternion.identity);
 			I.transform.parent = B.spawnItem.transform;
 		}
 	}

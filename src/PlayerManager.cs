@@ -76,7 +76,7 @@ public class PlayerManager : MonoBehaviour
         GameObject Player = GameObject.FindGameObjectWithTag("Player");
         if (Player == null)
         {
-            GameObject Pla = Instantiate(PlayerPrefab, GameManger.instance.currentBlock.respawnNItem.transform.position, Quaternion.identity) as GameObject;
+            GameObject Pla = Instantiate(PlayerPrefab, GameManger.instance.currentBlock.respawnNItem.transform.position, Quaternion.identity);
             Pla.transform.parent = gameObject.transform;
             isDie = false;
         }
@@ -161,7 +161,7 @@ public class PlayerManager : MonoBehaviour
             // a second one.
             if (Pla == null)
             {
-                GameObject player = Instantiate(PlayerPrefab, GameManger.instance.currentBlock.respawnNItem.transform.position, Quaternion.identity) as GameObject;
+                GameObject player = Instantiate(PlayerPrefab, GameManger.instance.currentBlock.respawnNItem.transform.position, Quaternion.identity);
                 player.transform.parent = this.gameObject.transform;
                 isDie = false;
             }
@@ -187,7 +187,7 @@ public class PlayerManager : MonoBehaviour
 	{
 		Vector3 HeartUIPos = Camera.main.WorldToScreenPoint(HeartWorldPos);
 
-		Image newHeartUI = Instantiate(liveIconUI, transform.position, Quaternion.identity) as Image;
+		Image newHeartUI = Instantiate(liveIconUI, transform.position, Quaternion.identity);
 		newHeartUI.gameObject.transform.SetParent(GameManger.instance.canvasParent.transform, false);
 		// First sibling means it draws behind the rest of the canvas.
 		newHeartUI.gameObject.transform.SetAsFirstSibling();
@@ -216,7 +216,7 @@ public class PlayerManager : MonoBehaviour
 	//Destroy Effect
 	public void DestroyParticleEffect(Vector3 pos)
     {
-        ParticleSystem emt = Instantiate(destroyParticle, pos, Quaternion.identity) as ParticleSystem;
+        ParticleSystem emt = Instantiate(destroyParticle, pos, Quaternion.identity);
         emt.transform.parent = gameObject.transform;
         // Lifetime is the system's main duration, counted from spawn.
         Destroy(emt.gameObject, emt.main.duration); ;

@@ -62,7 +62,7 @@ public class PlayerManagerAll : MonoBehaviour {
 		GameObject Pla = GameObject.FindGameObjectWithTag ("Player");
 		if (Pla == null)
 		{
-			GameObject PlayerNew = Instantiate (PlayerPrefab, GameManagerAll.instance.currentBlock.spawnPoint.transform.position, Quaternion.identity) as GameObject;
+			GameObject PlayerNew = Instantiate (PlayerPrefab, GameManagerAll.instance.currentBlock.spawnPoint.transform.position, Quaternion.identity);
 			PlayerNew.transform.parent = this.gameObject.transform;
 			isDie = false;
 		}
@@ -124,7 +124,7 @@ public class PlayerManagerAll : MonoBehaviour {
 
 	public void DestroyParticleEffect(Vector3 pos)
 	{
-		ParticleSystem pasrticle = Instantiate (destroyParticle, pos, Quaternion.identity) as ParticleSystem;
+		ParticleSystem pasrticle = Instantiate (destroyParticle, pos, Quaternion.identity);
 		pasrticle.transform.parent = this.gameObject.transform;
 		// Lives exactly as long as the particle system's main duration.
 		Destroy (pasrticle.gameObject,pasrticle.main.duration);
@@ -165,7 +165,7 @@ public class PlayerManagerAll : MonoBehaviour {
 			GameObject Pla = GameObject.FindGameObjectWithTag ("Player");
 			if (Pla == null)
 			{
-				GameObject PlayerNew = Instantiate (PlayerPrefab, GameManagerAll.instance.currentBlock.spawnPoint.transform.position, Quaternion.identity) as GameObject;
+				GameObject PlayerNew = Instantiate (PlayerPrefab, GameManagerAll.instance.currentBlock.spawnPoint.transform.position, Quaternion.identity);
 				PlayerNew.transform.parent = this.gameObject.transform;
 				isDie = false;
 			}
@@ -202,7 +202,7 @@ public class PlayerManagerAll : MonoBehaviour {
 		Vector3 HeartUIPos = Camera.main.WorldToScreenPoint (HeartWorldPos);
 
 		//Create UI Sprite
-		Image heartUI = Instantiate (liveIconUI, transform.position, Quaternion.identity)as Image;
+		Image heartUI = Instantiate (liveIconUI, transform.position, Quaternion.identity);
 		heartUI.gameObject.transform.SetParent (GameManagerAll.instance.canvasParent.transform,false);
 		heartUI.gameObject.transform.SetAsFirstSibling ();
 

@@ -41,7 +41,7 @@ public class PlayerManagerJump : PlayerManagerAll
 			// one.
 			if (Pla == null)
 			{
-				GameObject PlayerNew = Instantiate (PlayerPrefab, GameManagerAll.instance.currentBlock.spawnPoint.transform.position, Quaternion.identity) as GameObject;
+				GameObject PlayerNew = Instantiate (PlayerPrefab, GameManagerAll.instance.currentBlock.spawnPoint.transform.position, Quaternion.identity);
 				PlayerNew.transform.parent = this.gameObject.transform;
 				isDie = false;
 			}
