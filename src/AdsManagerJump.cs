@@ -1,10 +1,6 @@
 public class AdsManagerJump : AdsManagerAll
 {
 
-	public AdsManagerJump ()
-	{
-	}
-
 	//Insterstitial Ads
 	public override void RequestInterstitial()
 	{

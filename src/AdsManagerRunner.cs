@@ -1,10 +1,6 @@
 public class AdsManagerRunner : AdsManagerAll
 {
 
-	public AdsManagerRunner ()
-	{
-	}
-
 	//Insterstitial Ads
 	public override void RequestInterstitial()
 	{

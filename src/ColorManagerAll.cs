@@ -93,10 +93,6 @@ public class ColorManagerAll : MonoBehaviour
 		{
 			matGround1.color = lerpCol;
 		}
-		if(matGround1 != null)
-		{
-			matGround1.color = lerpCol;
-		}
         if (matGround2 != null)
         {
             matGround2.color = lerpCol;

@@ -173,12 +173,10 @@ public class GameManagerAll : MonoBehaviour
         isPause = false;
         pausePanel.gameObject.SetActive(false);
         Time.timeScale = 1;
-        // The coroutine is created here but only started when slow motion is active.
-        IEnumerator t = EndTimeWraith();
         
         if (isTimeWraith)
         {
-            StartCoroutine(t);   
+            StartCoroutine(EndTimeWraith());   
         }
 
     }
@@ -400,11 +398,9 @@ public class GameManagerAll : MonoBehaviour
 
         newHUI.transform.position = newWorldPos;
 
-        IEnumerator i = FloatingHEffect(newHUI);
-
         AddTimeWraith();
 
-        StartCoroutine(i);
+        StartCoroutine(FloatingHEffect(newHUI));
     }
 
     IEnumerator FloatingHEffect(Image newHUI)
@@ -437,8 +433,7 @@ public class GameManagerAll : MonoBehaviour
                 // The countdown drops by 2 per scaled second at time scale 0.5, so 10 lasts about
                 // 10 real seconds.
                 timer = 10;
-                IEnumerator b = EndTimeWraith();
-                StartCoroutine(b);
+                StartCoroutine(EndTimeWraith());
                 PlayTimeWraithSound();
             }
         }
@@ -512,11 +507,9 @@ public class GameManagerAll : MonoBehaviour
 
         newCUI.transform.position = newWorldPos;
 
-        IEnumerator i = FloatingCoinEffect(newCUI);
-
         AddCoin();
 
-        StartCoroutine(i);
+        StartCoroutine(FloatingCoinEffect(newCUI));
     }
 
     IEnumerator FloatingCoinEffect(Image NewCoinUI)

@@ -285,9 +285,8 @@ public class GameManagerRunner : MonoBehaviour {
         newHUI.gameObject.transform.SetParent(canvasParent.transform, false);
         newHUI.gameObject.transform.SetAsFirstSibling();
         newHUI.transform.position = txtPos;
-        IEnumerator m_ScaleBounce = FloatingHEffect(newHUI);
         AddTimeWraith();
-        StartCoroutine(m_ScaleBounce);
+        StartCoroutine(FloatingHEffect(newHUI));
     }
     IEnumerator FloatingHEffect(Image newHUI)
     {
@@ -295,8 +294,7 @@ public class GameManagerRunner : MonoBehaviour {
         // fps). It stops within 5 screen units of the target.
         while (Vector3.Distance(timeWraithIcon.transform.position, newHUI.gameObject.transform.position) > 5f)
         {
-            Vector3 newPos = Vector3.Lerp(newHUI.gameObject.transform.position, timeWraithIcon.transform.position, 5 * Time.deltaTime);
-            newHUI.gameObject.transform.position = newPos;
+            newHUI.gameObject.transform.position = Vector3.Lerp(newHUI.gameObject.transform.position, timeWraithIcon.transform.position, 5 * Time.deltaTime);
             yield return null;
         }
         Destroy(newHUI.gameObject);
@@ -318,9 +316,7 @@ public class GameManagerRunner : MonoBehaviour {
             // The timer drops by twice the scaled delta at half time scale, so 20 lasts about 20
             // real seconds. At 60 fps each frame subtracts 2 × (0.5 / 60) = 1/60.
             timer = 20;
-            IEnumerator Timer = EndTimeWraith();
-
-            StartCoroutine(Timer);
+            StartCoroutine(EndTimeWraith());
             PlayTimeWraithSound();
         }
     }
@@ -375,16 +371,14 @@ public class GameManagerRunner : MonoBehaviour {
         newCoinUI.gameObject.transform.SetParent(canvasParent.transform, false);
         newCoinUI.gameObject.transform.SetAsFirstSibling();
         newCoinUI.transform.position = txtPos;
-        IEnumerator m_ScaleBounce = FloatingCoinEffect(newCoinUI);
         AddCoin();
-        StartCoroutine(m_ScaleBounce);
+        StartCoroutine(FloatingCoinEffect(newCoinUI));
     }
     IEnumerator FloatingCoinEffect(Image NewCoinUI)
     {
         while (Vector3.Distance(coinIconUI.transform.position, NewCoinUI.gameObject.transform.position) > 5f)
         {
-            Vector3 newPos = Vector3.Lerp(NewCoinUI.gameObject.transform.position, coinIconUI.transform.position, 5 * Time.deltaTime);
-            NewCoinUI.gameObject.transform.position = newPos;
+            NewCoinUI.gameObject.transform.position = Vector3.Lerp(NewCoinUI.gameObject.transform.position, coinIconUI.transform.position, 5 * Time.deltaTime);
             yield return null;
         }
         Destroy(NewCoinUI.gameObject);

@@ -254,12 +254,10 @@ public class GameManger : MonoBehaviour
 
         newHUI.transform.position = HourScreenPos;
 
-        System.Collections.IEnumerator FHP = FloatingHEffect(newHUI);
-
         // The hourglass count goes up right away; the flying icon is only visual.
         AddTimeWraith();
 
-        StartCoroutine(FHP);
+        StartCoroutine(FloatingHEffect(newHUI));
     }
 
     IEnumerator FloatingHEffect(Image newHUI)
@@ -294,9 +292,7 @@ public class GameManger : MonoBehaviour
             // The slowdown lasts 10 seconds of scaled time, so a pause also pauses the countdown.
             timer = 10;
 
-            System.Collections.IEnumerator END = EndTimeWraith();
-
-            StartCoroutine(END);
+            StartCoroutine(EndTimeWraith());
             PlayTimeWraithSound();
         }
     }
@@ -385,12 +381,10 @@ public class GameManger : MonoBehaviour
 
         newCoinUI.transform.position = CoinScreenPos;
 
-        System.Collections.IEnumerator FC = FloatingCoinEffect(newCoinUI);
-
         // The coin is counted and the next section built right away; the flying icon only follows.
         AddCoin();
 
-        StartCoroutine(FC);
+        StartCoroutine(FloatingCoinEffect(newCoinUI));
     }
 
     IEnumerator FloatingCoinEffect(Image NewCoinUI)

@@ -193,8 +193,7 @@ public class PlayerManager : MonoBehaviour
 		newHeartUI.gameObject.transform.SetAsFirstSibling();
 		newHeartUI.transform.position = HeartUIPos;
 
-		IEnumerator FlyToUI = FloatingHeartEffect(newHeartUI);
-		StartCoroutine(FlyToUI);
+		StartCoroutine(FloatingHeartEffect(newHeartUI));
 
 		AddLive();
 	}
@@ -219,7 +218,7 @@ public class PlayerManager : MonoBehaviour
         ParticleSystem emt = Instantiate(destroyParticle, pos, Quaternion.identity);
         emt.transform.parent = gameObject.transform;
         // Lifetime is the system's main duration, counted from spawn.
-        Destroy(emt.gameObject, emt.main.duration); ;
+        Destroy(emt.gameObject, emt.main.duration);
     }
 	
 	private void AddLive()

@@ -208,8 +208,7 @@ public class PlayerManagerAll : MonoBehaviour {
 
 		heartUI.transform.position = HeartUIPos;
 
-		IEnumerator heartUIMove = FloatingHeartEffect (heartUI);
-		StartCoroutine (heartUIMove);
+		StartCoroutine (FloatingHeartEffect (heartUI));
 
 		AddLive ();
 	}

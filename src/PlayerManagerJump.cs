@@ -6,10 +6,6 @@ using UnityStandardAssets.Cameras;
 public class PlayerManagerJump : PlayerManagerAll 
 {
 
-	public PlayerManagerJump ()
-	{
-	}
-
 	/// <summary>
 	/// Jump mode has no watch-ad continue: at zero lives the score panel shows directly.
 	/// </summary>

@@ -187,9 +187,8 @@ public class PlayerManagerRunner : MonoBehaviour
         newHeartUI.gameObject.transform.SetParent(GameManagerRunner.instance.canvasParent.transform, false);
         newHeartUI.gameObject.transform.SetAsFirstSibling();
         newHeartUI.transform.position = txtPos;
-        IEnumerator f = FloatingHeartEffect(newHeartUI);
         // The life is added right away; the flying heart is only visual.
-        StartCoroutine(f);
+        StartCoroutine(FloatingHeartEffect(newHeartUI));
         AddLive();
     }
 
@@ -197,8 +196,7 @@ public class PlayerManagerRunner : MonoBehaviour
     {
         while (Vector3.Distance(liveIconUI.transform.position,newHeartUI.gameObject.transform.position) > 5f)
         {
-            Vector3 newPos = Vector3.Lerp(newHeartUI.gameObject.transform.position, liveIconUI.transform.position, 5 * Time.deltaTime);
-            newHeartUI.gameObject.transform.position = newPos;
+            newHeartUI.gameObject.transform.position = Vector3.Lerp(newHeartUI.gameObject.transform.position, liveIconUI.transform.position, 5 * Time.deltaTime);
             yield return null;
         }
         Destroy(newHeartUI.gameObject);

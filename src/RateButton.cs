@@ -5,8 +5,6 @@ using System;
 public class RateButton : MonoBehaviour {
 
 	//Initialize
-	static InitDelegate cc;
-
 	void Awake() {
 		//Check active
 		if (FB.IsInitialized)

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class SpawnItemJump : MonoBehaviour {
 
-	public SpawnItemJump()
-	{
-	}
-
-
 	void OnDrawGizmos()
 	{
 		//Gizmos Item

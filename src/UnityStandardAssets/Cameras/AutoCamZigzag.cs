@@ -103,10 +103,9 @@ namespace UnityStandardAssets.Cameras
 		    }
 			
 			// camera position moves towards target position:
-        var newCamPos = new Vector3(m_Target.position.x,m_Target.position.y,m_Target.position.z);
         // The Lerp factor is deltaTime*3. At 60 fps the camera closes about 5% of the gap each
         // frame, and at a factor of 1 or more it snaps.
-        transform.position = Vector3.Lerp(transform.position, newCamPos , deltaTime*m_MoveSpeed);
+        transform.position = Vector3.Lerp(transform.position, m_Target.position, deltaTime*m_MoveSpeed);
 
             // camera's rotation is split into two parts, which can have independend speed settings:
             // rotating towards the target's forward direction (which encompasses its 'yaw' and 'pitch')
