@@ -47,7 +47,7 @@ public class ColorManagerAll : MonoBehaviour
 	//Scraf Lock
 	public const string CUR_SCRAF_INDEX = "current_scraf_index";
 	public const string SCRAF_INDEX = "scraf_index";
-	private string scrafIndex = "scraf_index";
+	private string scrafIndex = SCRAF_INDEX;
 	private int indexScrafCol;
 	private int selectedIndexScrafCol;
 

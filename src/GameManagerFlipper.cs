@@ -63,7 +63,7 @@ public class GameManagerFlipper : GameManagerAll
         UpdateCoinUI();
         UpdateTimeWraithUI();
         quanlitySlider.value = QualitySettings.GetQualityLevel();
-        curHighScore = PlayerPrefs.GetFloat("best_score_flipper");
+        curHighScore = PlayerPrefs.GetFloat(ScoreManagerFlipper.BEST_SCORE_FLIPPER);
         isBegin = false;
 
         currentBlock = FindObjectOfType<BlocksAll>();

@@ -18,7 +18,7 @@ public class GameManagerJump : GameManagerAll {
 		quanlitySlider.value = QualitySettings.GetQualityLevel ();
 
 		//Load HighScore
-		curHighScore = PlayerPrefs.GetFloat ("best_score_jump");
+		curHighScore = PlayerPrefs.GetFloat (ScoreManagerJump.BEST_SCORE_JUMP);
 	}
 
 

@@ -41,7 +41,7 @@ public class GameManagerZigzag : GameManagerAll
 		MergeBlockList(1);
 		// Read only once, so CheckHighScorePass compares against the best saved before this run,
 		// not against a record this run already set.
-		curHighScore = PlayerPrefs.GetFloat("best_score_zigzag");
+		curHighScore = PlayerPrefs.GetFloat(ScoreManagerZigzag.BEST_SCORE_ZIGZAG);
 	}
 
 

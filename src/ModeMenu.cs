@@ -51,16 +51,13 @@ public class ModeMenu : MonoBehaviour {
 	public float totalTwist = 400f;
 
 	//Highscore KEY
-	private string BEST_SCORE = "best_score";
-	private string BEST_SCORE_RUNNER = "best_score_runner";
-	/// <summary>
-	/// Keys must match those each mode saves; best_score_jump matches ScoreManagerJump.
-	/// </summary>
-	private string BEST_SCORE_JUMP = "best_score_jump";
-	private string BEST_SCORE_SPEED = "best_score_speed";
-	private string BEST_SCORE_ZIGZAG = "best_score_zigzag";
-	private string BEST_SCORE_FLIPPER = "best_score_flipper";
-	private string BEST_SCORE_TWIST = "best_score_twist";
+	private string BEST_SCORE = ScoreManager.BEST_SCORE;
+	private string BEST_SCORE_RUNNER = ScoreManagerRunner.BEST_SCORE_RUNNER;
+	private string BEST_SCORE_JUMP = ScoreManagerJump.BEST_SCORE_JUMP;
+	private string BEST_SCORE_SPEED = ScoreManagerSpeed.BEST_SCORE_SPEED;
+	private string BEST_SCORE_ZIGZAG = ScoreManagerZigzag.BEST_SCORE_ZIGZAG;
+	private string BEST_SCORE_FLIPPER = ScoreManagerFlipper.BEST_SCORE_FLIPPER;
+	private string BEST_SCORE_TWIST = ScoreManagerTwist.BEST_SCORE_TWIST;
 
 	void Start ()
 	{

@@ -7,9 +7,6 @@ public class ScoreManagerRunner : MonoBehaviour
 
     public float curLives = 5;
     public float curDeaths = 0;
-    /// <summary>
-    /// Must match the key ModeMenu reads for the Runner mode.
-    /// </summary>
     public const string BEST_SCORE_RUNNER = "best_score_runner";
     public const string BEST_DEATHS_RUNNER = "best_death_runner";
 

@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class ScoreManagerSpeed : ScoreManagerAll
 {
-	/// <summary>
-	/// Must match the key ModeMenu reads for the Speed mode.
-	/// </summary>
 	public const string BEST_SCORE_SPEED = "best_score_speed";
 	public const string BEST_DEATHS_SPEED = "best_death_speed";
 	public Image ScorePanel;

@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class ScoreManagerZigzag : ScoreManagerAll
 {
-	/// <summary>
-	/// Must match the literal key GameManagerZigzag reads at Start.
-	/// </summary>
 	public const string BEST_SCORE_ZIGZAG = "best_score_zigzag";
 	public const string BEST_DEATHS_ZIGZAG = "best_death_zigzag";
 	public Image ScorePanel;
