@@ -9,7 +9,7 @@ public class ColorManagerAll : MonoBehaviour
 	//Block color
 	public Color[] RandomCol;
 	private int numOfChangeColor;
-	private Color curNewBlockCor;
+	private Color curNewBlockCol;
 
 	//Ground color
 	public Material matGround1;
@@ -20,13 +20,13 @@ public class ColorManagerAll : MonoBehaviour
 	public Color col1;
 	private Color col2;
 	private bool changeColor;
-	private float t;
+	private float tGround;
 
 	//Skybox
 	public Material[] skys;
 	
 	private bool changeSkybox;
-    private float tt;
+    private float tSkybox;
 
     private Material skybox1;
     private Material skybox2;
@@ -41,7 +41,7 @@ public class ColorManagerAll : MonoBehaviour
     private Color scrafCol1;
     private Color scrafCol2;
 	private Color lerpScrafCol;
-    private float ttt;
+    private float tScraf;
     private bool changeScrafColor;
 
 	//Scraf Lock
@@ -63,14 +63,14 @@ public class ColorManagerAll : MonoBehaviour
     {
         if (numOfChangeColor == 0)
         {
-			curNewBlockCor = RandomCol[UnityEngine.Random.Range(0, instance.RandomCol.Length)];
+			curNewBlockCol = RandomCol[UnityEngine.Random.Range(0, instance.RandomCol.Length)];
 
             numOfChangeColor++;
 			ChangeSkybox();
         }
         else
         {
-            curNewBlockCor += new Color(0.15f, 0.15f, 0.15f);
+            curNewBlockCol += new Color(0.15f, 0.15f, 0.15f);
             numOfChangeColor ++;
             // Keeps the counter cycling 0 to 4.
             if(numOfChangeColor == 5)
@@ -78,7 +78,7 @@ public class ColorManagerAll : MonoBehaviour
                 numOfChangeColor = 0;
             }
         }
-        return curNewBlockCor;
+        return curNewBlockCol;
     }
 
 	public void ChangeColorGround()
@@ -255,14 +255,14 @@ public class ColorManagerAll : MonoBehaviour
     void Update()
     {
         if(changeColor == true){
-			lerpCol = Color.Lerp(col1, col2, t);
+			lerpCol = Color.Lerp(col1, col2, tGround);
 			// Unscaled time keeps the fade near 1/3 s of real time at any speed, paused included.
-			t += Time.unscaledDeltaTime * 3;
+			tGround += Time.unscaledDeltaTime * 3;
 			ChangeGroundColor();
-			if(t >= 1)
+			if(tGround >= 1)
 			{
 				changeColor = false;
-				t = 0;
+				tGround = 0;
 				col1 = col2;
 				// The next target is picked now, so the next ChangeColorGround has one ready.
 				RandomColorCol2();
@@ -271,13 +271,13 @@ public class ColorManagerAll : MonoBehaviour
 		
         if(changeScrafColor == true)
         {
-            lerpScrafCol = Color.Lerp(scrafCol1, scrafCol2, ttt);
-            ttt += Time.unscaledDeltaTime * 3;
+            lerpScrafCol = Color.Lerp(scrafCol1, scrafCol2, tScraf);
+            tScraf += Time.unscaledDeltaTime * 3;
             ChangeScrafColor();
-			if (ttt >= 1)
+			if (tScraf >= 1)
 			{
 				changeScrafColor = false;
-				ttt = 0;
+				tScraf = 0;
 			}
 		}
 
@@ -286,14 +286,14 @@ public class ColorManagerAll : MonoBehaviour
 		{
 			// Blends every property of both skybox materials into lerpSkybox; at a rate of 1.5
 			// this takes about 0.67 s.
-			lerpSkybox.Lerp(skybox1, skybox2, tt);
+			lerpSkybox.Lerp(skybox1, skybox2, tSkybox);
 
-			tt += Time.unscaledDeltaTime * 1.5f;
+			tSkybox += Time.unscaledDeltaTime * 1.5f;
 
-			if(tt >= 1)
+			if(tSkybox >= 1)
 			{
 				changeSkybox = false;
-				tt = 0;
+				tSkybox = 0;
 
 				skybox1 = skybox2;
 				RandomSkybox2();

@@ -111,20 +111,20 @@ public class GameManagerAll : MonoBehaviour
 
         // Converts the player's world position to a screen point, because the popup is a UI
         // element on the canvas.
-        Vector3 newWorldPos = Camera.main.WorldToScreenPoint(Player.transform.position);
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(Player.transform.position);
 
-        GameObject finalH = Instantiate(NewHighScore, transform.position, Quaternion.identity);
+        GameObject notice = Instantiate(NewHighScore, transform.position, Quaternion.identity);
 
-        finalH.gameObject.transform.SetParent(canvasParent.transform, false);
+        notice.gameObject.transform.SetParent(canvasParent.transform, false);
 
         // Sibling index 2 sets where the popup sits in the canvas draw order.
-        finalH.gameObject.transform.SetSiblingIndex(2);
+        notice.gameObject.transform.SetSiblingIndex(2);
 
-        finalH.transform.position = newWorldPos;
+        notice.transform.position = screenPos;
 
-        ParticleSystem g = Instantiate(higscorePar, Player.transform.position, Quaternion.identity);
-        g.transform.parent = Player.transform;
-        Destroy(g.gameObject, g.main.duration);
+        ParticleSystem particle = Instantiate(higscorePar, Player.transform.position, Quaternion.identity);
+        particle.transform.parent = Player.transform;
+        Destroy(particle.gameObject, particle.main.duration);
 
     }
 
@@ -229,31 +229,31 @@ public class GameManagerAll : MonoBehaviour
     virtual public void CreateNewBlock(Vector3 Pos, BlocksAll blocks)
     {
         
-        BlocksAll b;
+        BlocksAll newBlock;
 
         // With more than one block left, the draw avoids repeating the previous index.
         if (blockList.Count > 1)
         {
             RandomDifferentBlocksIndex(blockList);
-            b = Instantiate(blockList[indexBlocklist], Pos, Quaternion.identity);
+            newBlock = Instantiate(blockList[indexBlocklist], Pos, Quaternion.identity);
             blockList.RemoveAt(indexBlocklist);
         }
         else if (blockList.Count == 1)
         {
             indexBlocklist = 0;
-            b = Instantiate(blockList[indexBlocklist], Pos, Quaternion.identity);
+            newBlock = Instantiate(blockList[indexBlocklist], Pos, Quaternion.identity);
             blockList.RemoveAt(indexBlocklist);
         }
         else if (blockList1.Count > 1)
         {
             RandomDifferentBlocksIndex(blockList1);
-            b = Instantiate(blockList1[indexBlocklist], Pos, Quaternion.identity);
+            newBlock = Instantiate(blockList1[indexBlocklist], Pos, Quaternion.identity);
             blockList1.RemoveAt(indexBlocklist);
         }
         else
         {
             indexBlocklist = 0;
-            b = Instantiate(blockList1[indexBlocklist], Pos, Quaternion.identity);
+            newBlock = Instantiate(blockList1[indexBlocklist], Pos, Quaternion.identity);
             blockList1.RemoveAt(indexBlocklist);
         }
 
@@ -267,7 +267,7 @@ public class GameManagerAll : MonoBehaviour
             oldBlocks.SelfDestroy();
         }
 
-        CreateItem(b);
+        CreateItem(newBlock);
 
         currentBlock = blocks;
 
@@ -275,11 +275,11 @@ public class GameManagerAll : MonoBehaviour
         
     }
 
-    virtual public void CreateItem(BlocksAll B)
+    virtual public void CreateItem(BlocksAll block)
     {
         int rand = Random.Range(0, Item.Length);
-        GameObject g = Instantiate(Item[rand], B.spawnItem.transform.position, B.spawnItem.transform.rotation);
-        g.transform.parent = B.spawnItem.transform;
+        GameObject item = Instantiate(Item[rand], block.spawnItem.transform.position, block.spawnItem.transform.rotation);
+        item.transform.parent = block.spawnItem.transform;
     }
 
     /// <summary>
@@ -387,7 +387,7 @@ public class GameManagerAll : MonoBehaviour
     /// </summary>
     public void CreatFloatHour(Vector3 HourWorldPos)
     {
-        Vector3 newWorldPos = Camera.main.WorldToScreenPoint(HourWorldPos);
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(HourWorldPos);
 
         Image newHUI = Instantiate(timeWraithIcon, transform.position, Quaternion.identity);
 
@@ -396,7 +396,7 @@ public class GameManagerAll : MonoBehaviour
         // Placing the icon first among its siblings draws it behind the other UI.
         newHUI.gameObject.transform.SetAsFirstSibling();
 
-        newHUI.transform.position = newWorldPos;
+        newHUI.transform.position = screenPos;
 
         AddTimeWraith();
 
@@ -497,7 +497,7 @@ public class GameManagerAll : MonoBehaviour
     /// </summary>
     public void CreatFloatCoin(Vector3 CoinWorldPos)
     {
-        Vector3 newWorldPos = Camera.main.WorldToScreenPoint(CoinWorldPos);
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(CoinWorldPos);
 
         Image newCUI = Instantiate(coinIconUI, transform.position, Quaternion.identity);
 
@@ -505,7 +505,7 @@ public class GameManagerAll : MonoBehaviour
 
         newCUI.gameObject.transform.SetAsFirstSibling();
 
-        newCUI.transform.position = newWorldPos;
+        newCUI.transform.position = screenPos;
 
         AddCoin();
 

@@ -114,7 +114,7 @@ public class GameManagerFlipper : GameManagerAll
     override public void CreateNewBlock(Vector3 Pos, BlocksAll blocks)
     {
         indexBlocklist = Random.Range(0, blockList.Count);
-        BlocksAll b = Instantiate(blockList[indexBlocklist], Pos, Quaternion.identity);
+        BlocksAll newBlock = Instantiate(blockList[indexBlocklist], Pos, Quaternion.identity);
 
         if(nextBlocks != null)
         {
@@ -138,10 +138,10 @@ public class GameManagerFlipper : GameManagerAll
         // An item appears only when the roll comes up zero, a 1 in maxChance chance.
         if(Random.Range(0, maxChance) == 0)
         {
-            CreateItem(b);
+            CreateItem(newBlock);
         }
 
-        nextBlocks = b;
+        nextBlocks = newBlock;
         currentBlock = blocks;
         currentBlock.SelfDestroy();
         IncreaseSpeed();
@@ -160,13 +160,13 @@ public class GameManagerFlipper : GameManagerAll
         }
     }
 
-    override public void CreateItem(BlocksAll B)
+    override public void CreateItem(BlocksAll block)
     {
-        if(B.spawnItem != null)
+        if(block.spawnItem != null)
         {
             int rand = Random.Range(0, Item.Length);
-            GameObject g = Instantiate(Item[rand], B.spawnItem.transform.position, Quaternion.identity);
-            g.transform.parent = B.spawnItem.transform;
+            GameObject item = Instantiate(Item[rand], block.spawnItem.transform.position, Quaternion.identity);
+            item.transform.parent = block.spawnItem.transform;
         }
     }
 

@@ -32,14 +32,14 @@ public class GameManagerJump : GameManagerAll {
 	}
 
 	//Items
-	public override void CreateItem(BlocksAll B)
+	public override void CreateItem(BlocksAll block)
 	{
 		// Blocks without a spawn point get no item; Item must be non-empty or Random.Range returns
 		// 0 and indexing fails.
-		if (B.spawnItem != null) {
+		if (block.spawnItem != null) {
 			int i = Random.Range (0, Item.Length);
-			GameObject I = Instantiate (Item [i], B.spawnItem.transform.position, Quaternion.identity);
-			I.transform.parent = B.spawnItem.transform;
+			GameObject item = Instantiate (Item [i], block.spawnItem.transform.position, Quaternion.identity);
+			item.transform.parent = block.spawnItem.transform;
 		}
 	}
 

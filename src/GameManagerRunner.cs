@@ -76,17 +76,17 @@ public class GameManagerRunner : MonoBehaviour {
 
     public void ToggleOffTaptoBegin()
     {
-        GameObject curReachPoint = GameObject.FindGameObjectWithTag("Player");
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
         tapToBeginTab.gameObject.SetActive(false);
-        curReachPoint.gameObject.GetComponent<ThirdPersonUserControlSpeed>().isbegin = true;
+        player.gameObject.GetComponent<ThirdPersonUserControlSpeed>().isbegin = true;
 
     }
 
     public void ToggleOnTaptoBegin()
     {
-        GameObject curReachPoint = GameObject.FindGameObjectWithTag("Player");
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
         tapToBeginTab.gameObject.SetActive(true);
-        curReachPoint.gameObject.GetComponent<ThirdPersonUserControlSpeed>().isbegin = false;
+        player.gameObject.GetComponent<ThirdPersonUserControlSpeed>().isbegin = false;
     }
     public void ToggleText(bool b)
     {
@@ -280,11 +280,11 @@ public class GameManagerRunner : MonoBehaviour {
     /// </summary>
     public void CreatFloatHour(Vector3 HourWorldPos)
     {
-        Vector3 txtPos = Camera.main.WorldToScreenPoint(HourWorldPos);
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(HourWorldPos);
         Image newHUI = Instantiate(timeWraithIcon, transform.position, Quaternion.identity);
         newHUI.gameObject.transform.SetParent(canvasParent.transform, false);
         newHUI.gameObject.transform.SetAsFirstSibling();
-        newHUI.transform.position = txtPos;
+        newHUI.transform.position = screenPos;
         AddTimeWraith();
         StartCoroutine(FloatingHEffect(newHUI));
     }
@@ -366,11 +366,11 @@ public class GameManagerRunner : MonoBehaviour {
     /// </summary>
     public void CreatFloatCoin(Vector3 CoinWorldPos)
     {
-        Vector3 txtPos = Camera.main.WorldToScreenPoint(CoinWorldPos);
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(CoinWorldPos);
         Image newCoinUI = Instantiate(coinIconUI, transform.position, Quaternion.identity);
         newCoinUI.gameObject.transform.SetParent(canvasParent.transform, false);
         newCoinUI.gameObject.transform.SetAsFirstSibling();
-        newCoinUI.transform.position = txtPos;
+        newCoinUI.transform.position = screenPos;
         AddCoin();
         StartCoroutine(FloatingCoinEffect(newCoinUI));
     }

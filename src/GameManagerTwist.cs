@@ -11,7 +11,7 @@ public class GameManagerTwist : GameManagerAll
 	private List<BlocksAll> blockListFinal;
 
 	public float maxSpeed = 1.8f;
-	private int maxChange;
+	private int maxChance;
 	private float curHighScore;
 
 	public AudioClip[] NewGroundSound;
@@ -85,7 +85,7 @@ public class GameManagerTwist : GameManagerAll
 		}
 	}
 
-	private BlocksAll B;
+	private BlocksAll newBlock;
 
 	public override void CreateNewBlock (Vector3 Pos, BlocksAll blocks)
 	{
@@ -103,16 +103,16 @@ public class GameManagerTwist : GameManagerAll
 		// The integer Random.Range excludes its upper bound, so the index is always valid. An
 		// empty final list would fail here.
 		indexBlocklist = Random.Range (0, blockListFinal.Count);
-		B = Instantiate (blockListFinal [indexBlocklist], Pos, Quaternion.identity);
+		newBlock = Instantiate (blockListFinal [indexBlocklist], Pos, Quaternion.identity);
 		// The block just entered becomes current and the previous one shrinks away. Re-entering
 		// the same block destroys nothing.
 		if (currentBlock != null && currentBlock != blocks) {
 			oldBlocks = currentBlock;
 			oldBlocks.SelfDestroy ();
 		}
-		// An item spawns with a chance of 1 in maxChange: 1/2 at level 1, down to 1/6 at level 5.
-		if (Random.Range (0, maxChange) == 0) {
-			CreateItem (B);
+		// An item spawns with a chance of 1 in maxChance: 1/2 at level 1, down to 1/6 at level 5.
+		if (Random.Range (0, maxChance) == 0) {
+			CreateItem (newBlock);
 		}		
 		currentBlock = blocks;
 		ColorManagerAll.instance.ChangeColorGround ();
@@ -125,30 +125,30 @@ public class GameManagerTwist : GameManagerAll
 		case 1:			
 			blockListFinal.AddRange (blockList);
 			blockListFinal.AddRange (blockList1);
-			maxChange = 2;
+			maxChance = 2;
 			break;
 		case 2:			
 			blockListFinal.AddRange (blockList1);
 			blockListFinal.AddRange (blockList2);
-			maxChange = 3;
+			maxChance = 3;
 			break;
 		case 3:			
 			blockListFinal.AddRange (blockList2);
 			blockListFinal.AddRange (blockList3);
-			maxChange = 4;
+			maxChance = 4;
 			break;
 		case 4:			
 			blockListFinal.AddRange (blockList1);
 			blockListFinal.AddRange (blockList2);
 			blockListFinal.AddRange (blockList3);
-			maxChange = 5;
+			maxChance = 5;
 			break;
 		case 5:
 			blockListFinal.AddRange (blockList);
 			blockListFinal.AddRange (blockList1);
 			blockListFinal.AddRange (blockList2);
 			blockListFinal.AddRange (blockList3);
-			maxChange = 6;
+			maxChance = 6;
 			break;
 		}			
 	}

@@ -20,11 +20,11 @@ public class GameManagerZigzag : GameManagerAll
 	public System.Collections.Generic.List<BlocksAll> blockList8;
 	System.Collections.Generic.List<BlocksAll> blockListFinal;
 
-	int maxChange = 0;
+	int maxChance = 0;
 
 	private float curHighScore;
 
-	private BlocksAll B;
+	private BlocksAll newBlock;
 
 	/// <summary>
 	/// Start always opens on pool level 1 and normal speed, whatever state the last run ended in.
@@ -119,7 +119,7 @@ public class GameManagerZigzag : GameManagerAll
 		// Random.Range with ints excludes the upper bound. An empty pool makes the index 0, and
 		// indexing it throws.
 		indexBlocklist = UnityEngine.Random.Range(0, blockListFinal.Count);
-		B = Instantiate(blockListFinal[indexBlocklist], Pos, Quaternion.identity);
+		newBlock = Instantiate(blockListFinal[indexBlocklist], Pos, Quaternion.identity);
 
 		// The block the runner was on is destroyed only when the new request comes from a
 		// different block. A block therefore stays until the runner triggers from the next one.
@@ -129,10 +129,10 @@ public class GameManagerZigzag : GameManagerAll
 			oldBlocks.SelfDestroy();
 		}
 
-		// One chance in maxChange of an item: 1 in 3 at level 1, 1 in 16 at level 14.
-		if (UnityEngine.Random.Range(0, maxChange) == 0)
+		// One chance in maxChance of an item: 1 in 3 at level 1, 1 in 16 at level 14.
+		if (UnityEngine.Random.Range(0, maxChance) == 0)
 		{
-			CreateItem(B);
+			CreateItem(newBlock);
 		}
 
 
@@ -156,56 +156,56 @@ public class GameManagerZigzag : GameManagerAll
 				blockListFinal.AddRange(blockList1);
 				blockListFinal.AddRange(blockList2);
 				blockListFinal.AddRange(blockList3);
-				maxChange = 3;
+				maxChance = 3;
 				break;
 			case 2:
 				blockListFinal.AddRange(blockList1);
 				blockListFinal.AddRange(blockList2);
 				blockListFinal.AddRange(blockList3);
 				blockListFinal.AddRange(blockList4);
-				maxChange = 4;
+				maxChance = 4;
 				break;
 			case 3:
 				blockListFinal.AddRange(blockList);
 				blockListFinal.AddRange(blockList2);
 				blockListFinal.AddRange(blockList3);
 				blockListFinal.AddRange(blockList5);
-				maxChange = 5;
+				maxChance = 5;
 				break;
 			case 4:
 				blockListFinal.AddRange(blockList2);
 				blockListFinal.AddRange(blockList3);
 				blockListFinal.AddRange(blockList4);
 				blockListFinal.AddRange(blockList5);
-				maxChange = 6;
+				maxChance = 6;
 				break;
 			case 5:
 				blockListFinal.AddRange(blockList1);
 				blockListFinal.AddRange(blockList3);
 				blockListFinal.AddRange(blockList4);
 				blockListFinal.AddRange(blockList6);
-				maxChange = 7;
+				maxChance = 7;
 				break;
 			case 6:
 				blockListFinal.AddRange(blockList3);
 				blockListFinal.AddRange(blockList4);
 				blockListFinal.AddRange(blockList5);
 				blockListFinal.AddRange(blockList6);
-				maxChange = 8;
+				maxChance = 8;
 				break;
 			case 7:
 				blockListFinal.AddRange(blockList2);
 				blockListFinal.AddRange(blockList4);
 				blockListFinal.AddRange(blockList5);
 				blockListFinal.AddRange(blockList7);
-				maxChange = 9;
+				maxChance = 9;
 				break;
 			case 8:
 				blockListFinal.AddRange(blockList5);
 				blockListFinal.AddRange(blockList6);
 				blockListFinal.AddRange(blockList7);
 				blockListFinal.AddRange(blockList8);
-				maxChange = 10;
+				maxChance = 10;
 				break;
 			case 9:
 				blockListFinal.AddRange(blockList4);
@@ -213,7 +213,7 @@ public class GameManagerZigzag : GameManagerAll
 				blockListFinal.AddRange(blockList6);
 				blockListFinal.AddRange(blockList7);
 				blockListFinal.AddRange(blockList8);
-				maxChange = 11;
+				maxChance = 11;
 				break;
 			case 10:
 				blockListFinal.AddRange(blockList3);
@@ -222,7 +222,7 @@ public class GameManagerZigzag : GameManagerAll
 				blockListFinal.AddRange(blockList6);
 				blockListFinal.AddRange(blockList7);
 				blockListFinal.AddRange(blockList8);
-				maxChange = 12;
+				maxChance = 12;
 				break;
 			case 11:
 				blockListFinal.AddRange(blockList3);
@@ -233,7 +233,7 @@ public class GameManagerZigzag : GameManagerAll
 				blockListFinal.AddRange(blockList6);
 				blockListFinal.AddRange(blockList7);
 				blockListFinal.AddRange(blockList8);
-				maxChange = 13;
+				maxChance = 13;
 				break;
 			case 12:
 				blockListFinal.AddRange(blockList2);
@@ -245,7 +245,7 @@ public class GameManagerZigzag : GameManagerAll
 				blockListFinal.AddRange(blockList6);
 				blockListFinal.AddRange(blockList7);
 				blockListFinal.AddRange(blockList8);
-				maxChange = 14;
+				maxChance = 14;
 				break;
 			case 13:
 				blockListFinal.AddRange(blockList1);
@@ -258,7 +258,7 @@ public class GameManagerZigzag : GameManagerAll
 				blockListFinal.AddRange(blockList6);
 				blockListFinal.AddRange(blockList7);
 				blockListFinal.AddRange(blockList8);
-				maxChange = 15;
+				maxChance = 15;
 				break;
 			case 14:
 				blockListFinal.AddRange(blockList);
@@ -272,7 +272,7 @@ public class GameManagerZigzag : GameManagerAll
 				blockListFinal.AddRange(blockList6);
 				blockListFinal.AddRange(blockList7);
 				blockListFinal.AddRange(blockList8);
-				maxChange = 16;
+				maxChance = 16;
 				break;
 		}
 	}

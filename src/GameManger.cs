@@ -309,13 +309,13 @@ public class GameManger : MonoBehaviour
             // slowed too.
             Animator[] animatorInScene = FindObjectsOfType<Animator>();
 
-            foreach (Animator ansM in animatorInScene)
+            foreach (Animator animator in animatorInScene)
             {
                 // Only animators at normal speed are halved, so speeds that were already changed
                 // are left alone, and the player is skipped.
-                if (ansM.speed == 1 && ansM.gameObject.tag != "Player")
+                if (animator.speed == 1 && animator.gameObject.tag != "Player")
 
-                    ansM.speed = 0.5f;
+                    animator.speed = 0.5f;
             }
 
             yield return null;
@@ -325,12 +325,12 @@ public class GameManger : MonoBehaviour
 
         Animator[] animatorInSceneL = FindObjectsOfType<Animator>();
 
-        foreach (Animator ansM in animatorInSceneL)
+        foreach (Animator animator in animatorInSceneL)
         {
             // After the slowdown, every non-player animator not at speed 1 is set back to 1,
             // including any that had a different speed before.
-            if (ansM != null && ansM.speed != 1 && ansM.gameObject.tag != "Player")
-                ansM.speed = 1f;
+            if (animator != null && animator.speed != 1 && animator.gameObject.tag != "Player")
+                animator.speed = 1f;
         }
 
 

@@ -215,10 +215,10 @@ public class PlayerManager : MonoBehaviour
 	//Destroy Effect
 	public void DestroyParticleEffect(Vector3 pos)
     {
-        ParticleSystem emt = Instantiate(destroyParticle, pos, Quaternion.identity);
-        emt.transform.parent = gameObject.transform;
+        ParticleSystem particle = Instantiate(destroyParticle, pos, Quaternion.identity);
+        particle.transform.parent = gameObject.transform;
         // Lifetime is the system's main duration, counted from spawn.
-        Destroy(emt.gameObject, emt.main.duration);
+        Destroy(particle.gameObject, particle.main.duration);
     }
 	
 	private void AddLive()

@@ -87,7 +87,7 @@ public class PlayerManagerAll : MonoBehaviour {
 	}
 
 	//Player Die
-	private BlocksAll[] b;
+	private BlocksAll[] blocksInScene;
 	public virtual void PlayerDie()
 	{
 		player = GameObject.FindGameObjectWithTag ("Player");
@@ -107,8 +107,8 @@ public class PlayerManagerAll : MonoBehaviour {
 			StartCoroutine ("Respawn");
 
 			//Old Blocks
-			b = FindObjectsOfType<BlocksAll> ();
-			foreach (BlocksAll blockscript in b)
+			blocksInScene = FindObjectsOfType<BlocksAll> ();
+			foreach (BlocksAll blockscript in blocksInScene)
 			{
 				// The current block keeps animating because the player respawns on it.
 				if (blockscript != GameManagerAll.instance.currentBlock)
@@ -124,10 +124,10 @@ public class PlayerManagerAll : MonoBehaviour {
 
 	public void DestroyParticleEffect(Vector3 pos)
 	{
-		ParticleSystem pasrticle = Instantiate (destroyParticle, pos, Quaternion.identity);
-		pasrticle.transform.parent = this.gameObject.transform;
+		ParticleSystem particle = Instantiate (destroyParticle, pos, Quaternion.identity);
+		particle.transform.parent = this.gameObject.transform;
 		// Lives exactly as long as the particle system's main duration.
-		Destroy (pasrticle.gameObject,pasrticle.main.duration);
+		Destroy (particle.gameObject,particle.main.duration);
 	}
 
 	public virtual IEnumerator Respawn()

@@ -88,11 +88,11 @@ public class PlayerManagerRunner : MonoBehaviour
             StartCoroutine("Respawn");
             // Freezes animators on every block except the current one.
             BlocksRunner[] blocks = FindObjectsOfType<BlocksRunner>();
-            foreach (BlocksRunner newBlock in blocks)
+            foreach (BlocksRunner block in blocks)
             {
-                if (newBlock != GameManagerRunner.instance.currentBlock)
+                if (block != GameManagerRunner.instance.currentBlock)
                 {
-                    newBlock.StopAllAnimatorInChildern();
+                    block.StopAllAnimatorInChildern();
                 }
             }
             GameManagerRunner.instance.ToggleText(false);
@@ -182,11 +182,11 @@ public class PlayerManagerRunner : MonoBehaviour
 
     public void CreatFloatHeart(Vector3 HeartWorldPos)
     {
-        Vector3 txtPos = Camera.main.WorldToScreenPoint(HeartWorldPos);
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(HeartWorldPos);
         Image newHeartUI = Instantiate(liveIconUI, transform.position, Quaternion.identity);
         newHeartUI.gameObject.transform.SetParent(GameManagerRunner.instance.canvasParent.transform, false);
         newHeartUI.gameObject.transform.SetAsFirstSibling();
-        newHeartUI.transform.position = txtPos;
+        newHeartUI.transform.position = screenPos;
         // The life is added right away; the flying heart is only visual.
         StartCoroutine(FloatingHeartEffect(newHeartUI));
         AddLive();
