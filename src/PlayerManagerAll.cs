@@ -26,14 +26,12 @@ public class PlayerManagerAll : MonoBehaviour {
 	public Text rewardsCountDown;
 	public Text deathText;
 
-	//New JumpRun----------------
 	[HideInInspector]
 	public bool isReward;
 	[HideInInspector]
 	public bool isRewradedAlready;
 	[HideInInspector]
 	public bool isDie;
-	//--------------
 
 	//Lives UI
 	public Text liveTextCount;
@@ -76,13 +74,11 @@ public class PlayerManagerAll : MonoBehaviour {
 
 		fiveMoreLives.gameObject.SetActive (false);
 
-		//New JumpRun--------------
 		isReward = true;
 		// Only one rewarded continue per run; the next time lives run out, Respawn shows the score
 		// panel.
 		isRewradedAlready = true;
 		rewardtime = 5f;
-		//--------------
 
 	}
 

@@ -74,9 +74,8 @@ namespace UnityStandardAssets.Cameras
                     // Turn amount is 1 at or below 75% of the limit and 0 at or above it; with the
                     // default 90, 67.5 deg/s or less gives full follow.
                     var desiredTurnAmount = Mathf.InverseLerp(m_SpinTurnLimit, m_SpinTurnLimit*.75f, targetSpinSpeed);
-                    // Following is dropped slowly (0.1 s smoothing) but resumed quickly (1 s is
-                    // the slower, so names read reversed) only as the code states: smaller
-                    // smoothing time reacts faster.
+                    // Following drops within about 0.1 s when spin grows, but recovers over about
+                    // 1 s.
                     var turnReactSpeed = (m_CurrentTurnAmount > desiredTurnAmount ? .1f : 1f);
                     if (Application.isPlaying)
                     {

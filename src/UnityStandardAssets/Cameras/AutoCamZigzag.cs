@@ -68,7 +68,7 @@ namespace UnityStandardAssets.Cameras
             }
 		    else
 		    {
-                // we're in 'follow maxAngleClamp' mode, so the camera's rotation is aligned towards the object's forward direction, but only on the horizontal plane.
+                // we're in 'follow rotation' mode, so the camera's rotation is aligned towards the object's forward direction, but only on the horizontal plane.
                 float currentFlatAngle = Mathf.Atan2(targetForward.x, targetForward.z)*Mathf.Rad2Deg;
                 
                 if (m_SpinTurnLimit > 0)
